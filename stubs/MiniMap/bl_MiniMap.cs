@@ -1,0 +1,20 @@
+// Stand-in for the UGUI minimap library's map: it keeps the items created on it and counts the
+// hit effects asked of it.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class bl_MiniMap : MonoBehaviour
+{
+	public readonly List<bl_MMItemInfo> Items = new List<bl_MMItemInfo>();
+	public int HitEffects;
+
+	public void CreateNewItem(bl_MMItemInfo info)
+	{
+		Items.Add(info);
+	}
+
+	public void DoHitEffect()
+	{
+		HitEffects++;
+	}
+}
