@@ -31,7 +31,8 @@ public static class MenuScenes
 		main.s_smallImg = Build.Raw("SoundOnImg", settings);
 		main.S_BigImg = Build.Raw("SoundOffImg", settings, false);
 		main.allControllerBT = new[] { Build.Raw("SteeringBT", settings), Build.Raw("ArrowBT", settings, false), Build.Raw("TiltBT", settings, false) };
-		main.FBSharingObj = Build.UI("FBSharingPanel", menu.transform, false);
+		main.FBSharingObj = Build.Raw("FBSharingPanel", menu).gameObject;
+		main.FBSharingObj.SetActive(false);
 	}
 
 	static readonly string[] guns = { "Pistol", "Shotgun", "AK47", "MachineGun", "RPG", "NewGun1", "NewGun2", "NewGun3" };

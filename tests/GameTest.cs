@@ -13,7 +13,7 @@ using Xunit;
 public abstract class GameTest : IDisposable
 {
 	protected readonly StringWriter output = new StringWriter();
-	readonly string prefs = Path.GetTempFileName();
+	protected readonly string prefs = Path.GetTempFileName();
 
 	protected GameTest()
 	{
