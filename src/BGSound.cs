@@ -413,9 +413,8 @@ public class BGSound : MonoBehaviour
 		PlayAreaSound [2].Stop ();
 
 		// The level picks the track: the first list plays track 1 and the second plays track 0.
-		// Every other level, including a missing key read as 0, plays track 2; level 4, for
-		// example, plays track 2.
-		int game_num = PlayerPrefs.GetInt ("GRAND_LEVEL");
+		// Every other level plays track 2; level 4, for example, plays track 2.
+		int game_num = PlayerPrefs.GetInt ("game103A_LEVEL");
 		
 		if (PlayerPrefs.GetInt ("gang_Music") == 1) 
 		{

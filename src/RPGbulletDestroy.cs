@@ -2,15 +2,14 @@ using UnityEngine;
 
 public class RPGbulletDestroy : MonoBehaviour {
 	/// <summary>
-	/// Static, so every rocket shares this count of destroyed cars; each new rocket resets it to 0
-	/// on Start.
+	/// Static, so every rocket adds to one count of destroyed cars; gameHandle resets it to 0 when
+	/// a level starts.
 	/// </summary>
 	public static int car_count = 0;
 	
 	// Use this for initialization
 	void Start () {
 		
-		car_count = 0;
 	}
 	
 	// Update is called once per frame

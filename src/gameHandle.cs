@@ -75,10 +75,11 @@ public class gameHandle : MonoBehaviour
         // Level layout runs in the same frame as the briefing timer starts. Nothing is placed
         // later.
         SetLevel();
-        // Both per-level counters are cleared on scene start. job_price adds this level's base
+        // The per-level counters are cleared on scene start. job_price adds this level's base
         // reward to Terrorist_Money, so a fresh level starts from zero.
         PlayerPrefs.SetInt("Terrorist_Money", 0);
         PlayerPrefs.SetInt("coin_count", 0);
+        RPGbulletDestroy.car_count = 0;
         // Find returns null if no object named "ForSound" is in the scene. The two calls below
         // would then throw.
         GameObject ForSound = GameObject.Find("ForSound");

@@ -44,7 +44,9 @@ public abstract class GameTest : IDisposable
 	/// </summary>
 	protected void ToPlayarea()
 	{
-		Run("tap mainScene.playBt", "wait 0.1", "tap chooseWeapons.NextBT", "wait 2");
+		Run("tap mainScene.playBt", "wait 0.1", "tap chooseWeapons.NextBT");
+		for (int frame = 0; frame < 200 && EngineHost.LoadedScene != "Playarea"; frame++)
+			EngineHost.Frame();
 		Assert.Equal("Playarea", EngineHost.LoadedScene);
 	}
 
