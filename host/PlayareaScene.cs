@@ -196,7 +196,7 @@ public static class PlayareaScene
 		GameObject finish = Build.Obj("FinishLevel15", null, "CheckPoint", false);
 		finish.transform.position = new Vector3(45.92f, 0.76f, -40.49f);
 		Build.Sphere(finish, 3f, true);
-		Build.Obj("final_city");
+		Build.Sphere(Build.Obj("final_city", null, new Vector3(0f, -50f, 0f)), 1f, false);
 
 		// The minimap example, its bot, and the distance printer.
 		bl_MiniMap map = Build.Obj("MiniMap").AddComponent<bl_MiniMap>();
