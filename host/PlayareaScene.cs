@@ -192,6 +192,7 @@ public static class PlayareaScene
 		GameObject diamonds6 = Diamonds("Diamonds_6", 4, new Vector3(20f, -0.031f, 30f));
 		GameObject diamonds10 = Diamonds("Diamonds_10", 7, new Vector3(20f, -0.031f, 40f));
 		GameObject diamonds21 = Diamonds("Diamonds_21", 5, new Vector3(20f, -0.031f, 50f));
+		Build.Sphere(Build.Obj("CarJumpRamp", null, "carjump"), 3f, true).transform.position = new Vector3(40f, -0.031f, 20f);
 		GameObject gate = Build.Obj("Gate15");
 		GameObject finish = Build.Obj("FinishLevel15", null, "CheckPoint", false);
 		finish.transform.position = new Vector3(45.92f, 0.76f, -40.49f);
@@ -364,12 +365,12 @@ public static class PlayareaScene
 	}
 
 	/// <summary>
-	/// A waypoint group and four waypoints round a square of that side.
+	/// A waypoint group and four waypoints round it.
 	/// </summary>
 	static Transform Path(string name, Vector3 position, float side)
 	{
 		Transform group = Build.Obj(name, null, position).transform;
-		Vector3[] corners = { new Vector3(side, 0f, 0f), new Vector3(side, 0f, side), new Vector3(0f, 0f, side), new Vector3(0f, 0f, 0f) };
+		Vector3[] corners = { new Vector3(side, 0f, 0f), new Vector3(side, 0f, side), new Vector3(0f, 0f, side), new Vector3(-side / 4f, 0f, side / 2f) };
 		for (int i = 0; i < corners.Length; i++)
 			Build.Obj("WP_" + (i + 1), group, corners[i]);
 		return group;

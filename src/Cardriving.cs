@@ -113,9 +113,9 @@ public class Cardriving : MonoBehaviour {
 		
 		}
 
-		// cont is fixed at 3 here, so steering comes from leftCheck, rightCheck and currentsteer.
-		// With neither flag set, the wheels straighten and currentsteer resets to 0.
-		int cont = 3;
+		// cont is fixed at 2 here, so steering comes from the left and right buttons or keys.
+		// With neither held, the wheels straighten.
+		int cont = 2;
 		if(cont == 2)
 		{
 			if (leftCheckB || Input.GetKey ("left")) {
