@@ -279,7 +279,7 @@ public static class Player
 	}
 
 	/// <summary>
-	/// One object: its position, rotation, active state, clip and components.
+	/// One object: its position, rotation, UI size, active state, clip and components.
 	/// </summary>
 	static void ShowObject(string path)
 	{
@@ -291,6 +291,8 @@ public static class Player
 		}
 		Out.WriteLine(PathOf(go) + ": " + (go.activeInHierarchy ? "active" : go.activeSelf ? "active, under an inactive parent" : "inactive") + ", tag " + go.tag);
 		Out.WriteLine("  position " + go.transform.position + ", rotation " + go.transform.eulerAngles);
+		if (go.transform is RectTransform)
+			Out.WriteLine("  size " + ((RectTransform)go.transform).sizeDelta);
 		Animation animation = go.GetComponent<Animation>();
 		if (animation != null)
 			Out.WriteLine("  clip " + (animation.playing ?? "none"));

@@ -13,9 +13,7 @@ public class CombatTests : GameTest
 
 	void Level(int level)
 	{
-		PlayerPrefs.SetInt("game103A_LEVEL", level);
-		ToPlayarea();
-		Run("wait 10", "tap gameHandle.LetGo");
+		StartLevel(level, true);
 		player = GameObject.Find("MainPlayer");
 		fire = Get<FireBullet>();
 	}

@@ -50,6 +50,17 @@ public abstract class GameTest : IDisposable
 		Assert.Equal("Playarea", EngineHost.LoadedScene);
 	}
 
+	/// <summary>
+	/// Into the play area at that level; with brief, past the briefing too.
+	/// </summary>
+	protected void StartLevel(int level, bool brief)
+	{
+		PlayerPrefs.SetInt("game103A_LEVEL", level);
+		ToPlayarea();
+		if (brief)
+			Run("wait 10", "tap gameHandle.LetGo");
+	}
+
 	protected static T Get<T>(string objectName = null) where T : Component
 	{
 		foreach (GameObject go in EngineHost.SceneObjects())

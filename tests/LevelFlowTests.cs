@@ -8,8 +8,7 @@ public class LevelFlowTests : GameTest
 
 	void Level(int level)
 	{
-		PlayerPrefs.SetInt("game103A_LEVEL", level);
-		ToPlayarea();
+		StartLevel(level, false);
 		game = Get<gameHandle>();
 	}
 

@@ -10,9 +10,7 @@ public class VehicleTests : GameTest
 
 	void Level(int level)
 	{
-		PlayerPrefs.SetInt("game103A_LEVEL", level);
-		ToPlayarea();
-		Run("wait 10", "tap gameHandle.LetGo");
+		StartLevel(level, true);
 		player = GameObject.Find("MainPlayer");
 		pac = Get<PlayAreaControllers>();
 	}
