@@ -91,11 +91,10 @@ public static class Build
 		return prefab;
 	}
 
-	public static SphereCollider Sphere(GameObject go, float radius, bool trigger)
+	public static SphereCollider Sphere(GameObject go, float radius)
 	{
 		SphereCollider collider = go.AddComponent<SphereCollider>();
 		collider.radius = radius;
-		collider.isTrigger = trigger;
 		return collider;
 	}
 }

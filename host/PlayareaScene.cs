@@ -185,19 +185,19 @@ public static class PlayareaScene
 		GameObject tankMesh = Build.Obj("TankMesh", null, "Untagged", false);
 		GameObject helicopter = Build.Obj("HelicopterModel", null, "Untagged", false);
 		Build.Obj("Cube_car1", helicopter.transform, new Vector3(0f, -3f, 1f));
-		Build.Sphere(Build.Obj("HeliTrigger", helicopter.transform, "heli_tag"), 4f, true);
+		Build.Sphere(Build.Obj("HeliTrigger", helicopter.transform, "heli_tag"), 4f);
 		GameObject follow = Build.Obj("FolowCamera", null, "Untagged", false);
 		follow.AddComponent<Camera>();
 		follow.AddComponent<FollowTargetCamera>();
 		GameObject diamonds6 = Diamonds("Diamonds_6", 4, new Vector3(20f, -0.031f, 30f));
 		GameObject diamonds10 = Diamonds("Diamonds_10", 7, new Vector3(20f, -0.031f, 40f));
 		GameObject diamonds21 = Diamonds("Diamonds_21", 5, new Vector3(20f, -0.031f, 50f));
-		Build.Sphere(Build.Obj("CarJumpRamp", null, "carjump"), 3f, true).transform.position = new Vector3(40f, -0.031f, 20f);
+		Build.Sphere(Build.Obj("CarJumpRamp", null, "carjump"), 3f).transform.position = new Vector3(40f, -0.031f, 20f);
 		GameObject gate = Build.Obj("Gate15");
 		GameObject finish = Build.Obj("FinishLevel15", null, "CheckPoint", false);
 		finish.transform.position = new Vector3(45.92f, 0.76f, -40.49f);
-		Build.Sphere(finish, 3f, true);
-		Build.Sphere(Build.Obj("final_city", null, new Vector3(0f, -50f, 0f)), 1f, false);
+		Build.Sphere(finish, 3f);
+		Build.Sphere(Build.Obj("final_city", null, new Vector3(0f, -50f, 0f)), 1f);
 
 		// The minimap example, its bot, and the distance printer.
 		bl_MiniMap map = Build.Obj("MiniMap").AddComponent<bl_MiniMap>();
@@ -297,7 +297,7 @@ public static class PlayareaScene
 	static void Limb(Transform parent, string path)
 	{
 		GameObject limb = Bones(parent, path).gameObject;
-		Build.Sphere(limb, 0.15f, true);
+		Build.Sphere(limb, 0.15f);
 		limb.AddComponent<PlayerHandController>();
 	}
 
@@ -317,13 +317,13 @@ public static class PlayareaScene
 		terrorist.policeHealth = 100f;
 		terrorist.maleHealthcanvas = HealthBar(enemy, out terrorist.maleHealthBar);
 		GameObject trigger = Build.Obj("Trigger", enemy.transform);
-		Build.Sphere(trigger, 6f, true);
+		Build.Sphere(trigger, 6f);
 		PoliceShootTrigger chase = trigger.AddComponent<PoliceShootTrigger>();
 		chase.Who = slot % 4 + 1;
 		chase.punchKicks = new[] { "sam_punch" };
 		terrorist.trrigerCollider = trigger;
 		GameObject hand = Build.Obj("Hand", enemy.transform, new Vector3(0.3f, 1.2f, 0.4f));
-		Build.Sphere(hand, 0.2f, true);
+		Build.Sphere(hand, 0.2f);
 		hand.AddComponent<terroristsHandfight>();
 		return enemy;
 	}
@@ -337,7 +337,7 @@ public static class PlayareaScene
 		fighter.mafiahealth = 100f;
 		fighter.mafiaHealthcanvas = HealthBar(enemy, out fighter.scr1);
 		GameObject range = Build.Obj("Range", enemy.transform);
-		Build.Sphere(range, 10f, true);
+		Build.Sphere(range, 10f);
 		fighter.triggers = range;
 		shooting_terrorists shooter = range.AddComponent<shooting_terrorists>();
 		shooter.player = player.transform;
@@ -395,14 +395,13 @@ public static class PlayareaScene
 		GameObject car = Build.Obj(name, null, "Player", active);
 		car.transform.position = position;
 		body = car.AddComponent<Rigidbody>();
-		body.mass = 1000f;
-		Build.Sphere(car, 2f, false);
+		Build.Sphere(car, 2f);
 		car.AddComponent<RCC_EnterExitCar>();
 		car.AddComponent<RCC_CarControllerV3>();
 		car.AddComponent<bounceTriggers>();
 		GameObject door = Build.Obj("CarDoor", car.transform, "car1");
 		door.transform.localPosition = new Vector3(-1.8f, 0f, 0f);
-		Build.Sphere(door, 1.5f, true);
+		Build.Sphere(door, 1.5f);
 		return car;
 	}
 
@@ -427,7 +426,7 @@ public static class PlayareaScene
 		GameObject car = EnterableCar(name, path.position - new Vector3(5f, 0f, 0f), true, out body);
 		Traffic(car, body, path, Wheels(car));
 		GameObject ahead = Build.Obj("Sensor", car.transform, new Vector3(0f, 0f, 4f));
-		Build.Sphere(ahead, 2f, true);
+		Build.Sphere(ahead, 2f);
 		ahead.AddComponent(sensor);
 	}
 
@@ -484,7 +483,7 @@ public static class PlayareaScene
 		{
 			GameObject diamond = Build.Obj("Diamond_" + (i + 1), group.transform, "diamond");
 			diamond.transform.position = start + new Vector3(10f * i, 0f, 0f);
-			Build.Sphere(diamond, 1f, true);
+			Build.Sphere(diamond, 1f);
 		}
 		return group;
 	}

@@ -22,6 +22,7 @@ public static class Player
 	public static void Start(string prefsPath)
 	{
 		EngineHost.Reset(prefsPath);
+		EngineHost.SetScreen(1280, 720);
 		EngineHost.RegisterScene("splash", MenuScenes.Splash);
 		EngineHost.RegisterScene("choose_weapon", MenuScenes.ChooseWeapon);
 		EngineHost.RegisterScene("LoadingBar", MenuScenes.LoadingBar);
@@ -169,7 +170,7 @@ public static class Player
 		if (dragging)
 		{
 			Vector2 center = new Vector2(Screen.width / 2f, Screen.height / 2f);
-			EngineHost.SetTouches(new Touch { phase = TouchPhase.Moved, deltaPosition = drag, position = center });
+			EngineHost.SetTouches(new Touch { phase = TouchPhase.Moved, deltaPosition = drag });
 			Event.current.mousePosition = center;
 		}
 		int frames = Mathf.RoundToInt(seconds / EngineHost.FrameStep);

@@ -81,8 +81,8 @@ public class CombatTests : GameTest
 			: victim.GetComponent<terroristsFightControl>().mafiahealth;
 		Assert.Equal(health, left);
 		Assert.Equal(1, Count("blood_Dust(Clone)"));
-		Assert.True(GameObject.Find("ForSound").GetComponentsInChildren<AudioSource>().Any(s => s.isPlaying && s.name.StartsWith(sound)));
-		Assert.True(GameObject.Find("ForSound").GetComponentsInChildren<AudioSource>().Any(s => s.isPlaying && s.name.StartsWith("punch")));
+		Assert.Contains(GameObject.Find("ForSound").GetComponentsInChildren<AudioSource>(), s => s.isPlaying && s.name.StartsWith(sound));
+		Assert.Contains(GameObject.Find("ForSound").GetComponentsInChildren<AudioSource>(), s => s.isPlaying && s.name.StartsWith("punch"));
 	}
 
 	[Fact]

@@ -126,7 +126,7 @@ public class ShopTests : GameTest
 			using (TcpClient client = proxy.AcceptTcpClient())
 			{
 				NetworkStream stream = client.GetStream();
-				stream.Read(new byte[4096], 0, 4096);
+				new System.IO.StreamReader(stream).ReadLine();
 				byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
 				stream.Write(reply, 0, reply.Length);
 			}

@@ -46,8 +46,6 @@ namespace UnityEngine
 			if (playing == name)
 				playing = null;
 		}
-
-		public bool IsPlaying(string name) { return playing == name; }
 	}
 
 	public class Animator : Behaviour { }
@@ -117,7 +115,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		public Material material;
 	}
 }

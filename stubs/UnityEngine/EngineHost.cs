@@ -31,9 +31,8 @@ namespace UnityEngine
 		static readonly HashSet<string> keysHeldBefore = new HashSet<string>();
 		internal static Touch[] touches = new Touch[0];
 		internal static Vector3 mousePosition;
-		internal static Vector3 acceleration;
-		internal static int screenWidth = 1280;
-		internal static int screenHeight = 720;
+		internal static int screenWidth;
+		internal static int screenHeight;
 
 		/// <summary>
 		/// What Gizmos drew in the last DrawGizmos pass.
@@ -78,7 +77,7 @@ namespace UnityEngine
 			keysDown.Clear();
 			keysHeldBefore.Clear();
 			touches = new Touch[0];
-			mousePosition = acceleration = Vector3.zero;
+			mousePosition = Vector3.zero;
 			Event.current = new Event();
 			DrawnGizmos.Clear();
 			Exceptions.Clear();
@@ -122,8 +121,6 @@ namespace UnityEngine
 		public static void SetMouse(Vector3 position) { mousePosition = position; }
 
 		public static void SetTouches(params Touch[] current) { touches = current; }
-
-		public static void SetAcceleration(Vector3 value) { acceleration = value; }
 
 		/// <summary>
 		/// A blank prefab: an object outside the scene, that only copies of it join.
@@ -416,7 +413,7 @@ namespace UnityEngine
 		/// </summary>
 		public static bool Trigger(string phase, GameObject a, GameObject b)
 		{
-			if (phase == "Exit")
+			if (phase != "Stay")
 				triggerContacts.RemoveAll(p => (p.Key == a && p.Value == b) || (p.Key == b && p.Value == a));
 			bool delivered = Contact("OnTrigger" + phase, a, b, false);
 			if (delivered && phase == "Enter")

@@ -58,12 +58,6 @@ namespace UnityEngine
 			go.transform.root.gameObject.keepOnLoad = true;
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			return Instantiate(original, source.transform.position, source.transform.rotation);
-		}
-
 		/// <summary>
 		/// Copies the object with its children and components into the scene, named
 		/// "&lt;name&gt;(Clone)". Serialized fields are copied; references inside the copied hierarchy
@@ -147,8 +141,6 @@ namespace UnityEngine
 		readonly Transform ownTransform;
 
 		public string tag = "Untagged";
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name) : this(name, new Type[0]) { }
 
@@ -381,11 +373,7 @@ namespace UnityEngine
 
 		internal Transform() { }
 
-		public Transform parent
-		{
-			get { return parentTransform; }
-			set { SetParent(value, true); }
-		}
+		public Transform parent { get { return parentTransform; } }
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
@@ -417,17 +405,9 @@ namespace UnityEngine
 			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } }
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
@@ -477,7 +457,7 @@ namespace UnityEngine
 
 	public sealed class RectTransform : Transform
 	{
-		public Vector2 sizeDelta = Vector2.zero;
+		public Vector2 sizeDelta;
 
 		/// <summary>
 		/// The size is sizeDelta, as when the anchors coincide, centred on the pivot.

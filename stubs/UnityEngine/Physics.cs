@@ -10,7 +10,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 
 		internal virtual float castRadius { get { return 0.5f; } }
 	}
@@ -84,27 +83,17 @@ namespace UnityEngine
 
 		internal Collision(Collider other) { this.other = other; }
 
-		public Collider collider { get { return other; } }
-
 		public GameObject gameObject { get { return other.gameObject; } }
-
-		public Transform transform { get { return other.transform; } }
 	}
 
 	public struct RaycastHit
 	{
 		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
 		public float distance { get; internal set; }
 		public Collider collider { get; internal set; }
-
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
 
-	public struct LayerMask
-	{
-		public int value;
-	}
+	public struct LayerMask { }
 
 	public static class Physics
 	{
@@ -164,7 +153,7 @@ namespace UnityEngine
 					nearest = t;
 					found = true;
 					Vector3 point = origin + d * t;
-					hitInfo = new RaycastHit { point = point, normal = (point - center).normalized, distance = t, collider = c };
+					hitInfo = new RaycastHit { point = point, distance = t, collider = c };
 				}
 			}
 			return found;

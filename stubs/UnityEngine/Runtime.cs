@@ -70,8 +70,6 @@ namespace UnityEngine
 			request = client.GetStringAsync(url);
 		}
 
-		public bool isDone { get { return request.IsCompleted; } }
-
 		/// <summary>
 		/// A frame takes about 1/60 s of real time while the request is pending.
 		/// </summary>
@@ -95,8 +93,6 @@ namespace UnityEngine
 				return e != null ? e.Message : "request cancelled";
 			}
 		}
-
-		public string text { get { return request.Status == TaskStatus.RanToCompletion ? request.Result : ""; } }
 	}
 
 	public static class Application
@@ -132,7 +128,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0,
 		H = 104
 	}
 
@@ -147,8 +142,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
-		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
 	}
@@ -172,7 +165,10 @@ namespace UnityEngine
 
 		public static Vector3 mousePosition { get { return EngineHost.mousePosition; } }
 
-		public static Vector3 acceleration { get { return EngineHost.acceleration; } }
+		/// <summary>
+		/// No device tilts here.
+		/// </summary>
+		public static Vector3 acceleration { get { return Vector3.zero; } }
 
 		public static int touchCount { get { return EngineHost.touches.Length; } }
 
@@ -289,9 +285,7 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field)]
 	public class HeaderAttribute : Attribute
 	{
-		public readonly string header;
-
-		public HeaderAttribute(string header) { this.header = header; }
+		public HeaderAttribute(string header) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
