@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Http;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -8,7 +10,8 @@ using Xunit;
 
 /// <summary>
 /// Each test starts the host as the player does, in "splash" with a saved game of its own, the
-/// scripts' static state as in a new process, and ends with no exception in any frame.
+/// scripts' static state as in a new process, and the web proxy on this machine where nothing
+/// listens; it ends with no exception in any frame.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
@@ -27,6 +30,7 @@ public abstract class GameTest : IDisposable
 			if (type.TypeInitializer != null)
 				type.TypeInitializer.Invoke(null, null);
 		}
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
 		File.Delete(prefs);
 		Player.Out = output;
 		Player.Start(prefs);
