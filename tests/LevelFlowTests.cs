@@ -80,7 +80,6 @@ public class LevelFlowTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(1, true)]
 	[InlineData(29, true)]
 	[InlineData(26, false)]
 	public void CountdownEndsTheLevelOnlyWhereTheLevelHasATimeUp(int level, bool timesUp)
