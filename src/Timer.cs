@@ -92,7 +92,9 @@ public class Timer : MonoBehaviour
 
 	private System.Collections.IEnumerator wait_Ads()
 	{
-		yield return new WaitForSeconds(0.5f);
+		// Started after the game is paused, so the wait counts real time; scaled time would never
+		// reach 0.5 s while timeScale is 0.
+		yield return new WaitForSecondsRealtime(0.5f);
 		GameObject ad = GameObject.Find("Ads");
 		ad.GetComponent<GoogleMobileAdsDemoScript>().ShowIntersialGoogle();
 		ad.GetComponent<GoogleMobileAdsDemoScript>().HideBannerTop();

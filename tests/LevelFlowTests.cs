@@ -98,6 +98,9 @@ public class LevelFlowTests : GameTest
 			|| GameObject.Find("ForSound/PlayAreaSound_0").GetComponent<AudioSource>().isPlaying
 			|| GameObject.Find("ForSound/PlayAreaSound_2").GetComponent<AudioSource>().isPlaying);
 		Assert.Equal("0:00", game.TimerTXT.text);
+		Ads.Asked.Clear();
+		Run("wait 0.6");
+		Assert.Equal(timesUp, Ads.Asked.Contains("ShowIntersialGoogle"));
 	}
 
 	void AssertCompletesAndPaysOnce(int reward)

@@ -23,6 +23,7 @@ namespace UnityEngine
 		static double fixedTime;
 
 		internal static double time;
+		internal static double unscaledTime;
 		internal static int frameCount;
 		internal static bool inFixedStep;
 		internal static AsyncOperation pendingLoad;
@@ -70,7 +71,7 @@ namespace UnityEngine
 			pendingScene = null;
 			pendingLoad = null;
 			LoadedScene = null;
-			time = fixedTime = 0;
+			time = fixedTime = unscaledTime = 0;
 			frameCount = 0;
 			Time.timeScale = 1f;
 			keysHeld.Clear();
@@ -153,6 +154,7 @@ namespace UnityEngine
 		{
 			frameCount++;
 			time += FrameStep * Time.timeScale;
+			unscaledTime += FrameStep;
 			keysDown.Clear();
 			foreach (string key in keysHeld)
 				if (!keysHeldBefore.Contains(key))

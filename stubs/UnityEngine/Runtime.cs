@@ -24,6 +24,18 @@ namespace UnityEngine
 		public abstract bool keepWaiting { get; }
 	}
 
+	/// <summary>
+	/// Unscaled time: it runs on while timeScale is 0.
+	/// </summary>
+	public sealed class WaitForSecondsRealtime : CustomYieldInstruction
+	{
+		readonly double until;
+
+		public WaitForSecondsRealtime(float time) { until = EngineHost.unscaledTime + time; }
+
+		public override bool keepWaiting { get { return EngineHost.unscaledTime < until - 1e-6; } }
+	}
+
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
