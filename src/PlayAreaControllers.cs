@@ -1859,14 +1859,15 @@ public class PlayAreaControllers: MonoBehaviour
 	}
 	/// <summary>
 	/// The ad coroutine waits 0.5 seconds, but LoadLevel replaces this scene first, so it runs only
-	/// if this object survives the load.
+	/// if this object survives the load. Restores timeScale as restartBT does, so the menu does
+	/// not load frozen.
 	/// </summary>
 	public void HomeBT()
 	{
 		ButtonClick ();
 		StartCoroutine ("ads1");
 		Application.LoadLevel ("splash");
-		
+		Time.timeScale = 1;
 	}
 	/// <summary>
 	/// Shows the interstitial ad and hides both banners through the "Ads" object.

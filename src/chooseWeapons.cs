@@ -39,7 +39,7 @@ public class chooseWeapons : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-
+		CheckLOck();
 	}
 	
 	// Update is called once per frame

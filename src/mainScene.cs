@@ -55,6 +55,9 @@ public class mainScene : MonoBehaviour
 		// Every load of this scene resets the saved controller choice to steering (0).
 		steeringControllerBT();
 
+		// Shows the music and sound images from the saved flags.
+		SoundCheck();
+
 	}
 
 

@@ -238,8 +238,12 @@ public class LevelFlowTests : GameTest
 		Assert.Equal("LoadingBar", EngineHost.LoadedScene);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(2, PlayerPrefs.GetInt("game103A_LEVEL"));
-		Run("wait 2", "tap PlayAreaControllers.HomeBT", "wait 0.02");
+		Run("wait 2", "tap PlayAreaControllers.pauseCanvasOpenBt", "tap PlayAreaControllers.HomeBT", "wait 0.02");
 		Assert.Equal("splash", EngineHost.LoadedScene);
+		Assert.Equal(1f, Time.timeScale);
+		Ads.Asked.Clear();
+		Run("wait 0.6");
+		Assert.Contains("ShowBannerAds", Ads.Asked);
 	}
 
 	[Fact]

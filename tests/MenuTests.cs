@@ -27,11 +27,14 @@ public class MenuTests : GameTest
 
 		PlayerPrefs.SetInt("Total_Money", 123);
 		PlayerPrefs.SetInt("gang_Music", 0);
+		PlayerPrefs.SetInt("gang_Sound", 0);
 		Player.Start(prefs);
 		EngineHost.Frame();
 		Assert.Equal(123, PlayerPrefs.GetInt("Total_Money"));
 		Assert.Equal(0, PlayerPrefs.GetInt("gang_Music"));
 		Assert.False(Sound("BackGroundSound").isPlaying);
+		Assert.True(Shown("MusicOffImg") && !Shown("MusicOnImg"));
+		Assert.True(Shown("SoundOffImg") && !Shown("SoundOnImg"));
 	}
 
 	[Fact]

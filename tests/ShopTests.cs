@@ -69,14 +69,13 @@ public class ShopTests : GameTest
 	}
 
 	[Fact]
-	public void CheckLockShowsTheLockOfEachGunNotOwned()
+	public void EnteringTheShopShowsTheLockOfEachGunNotOwned()
 	{
 		PlayerPrefs.SetInt("SHOTGUN_PURCHASE", 2);
 		PlayerPrefs.SetInt("NewGun3_PURCHASE", 8);
 		PlayerPrefs.SetInt("RPG_PURCHASE", 1);
-		foreach (RawImage image in shop.Gun_loack)
-			image.enabled = false;
-		Run("tap chooseWeapons.CheckLOck");
+		Run("tap chooseWeapons.backBT", "wait 0.1", "tap mainScene.playBt", "wait 0.1");
+		shop = Get<chooseWeapons>();
 		for (int i = 0; i < 8; i++)
 		{
 			bool owned = i == 1 || i == 7;
