@@ -32,7 +32,7 @@ public static class PlayareaScene
 
 		// Screen UI.
 		Canvas hud = Build.Canvas("PlayareaCanvas", true);
-		Canvas rcc = Build.Canvas("RccCanvas", true);
+		Canvas rcc = Build.Canvas("RccCanvas", false);
 		Canvas mission = Build.Canvas("MissionCanvas", false);
 		Canvas completed = Build.Canvas("LevelCompletedCanvas", false);
 		Canvas timesUp = Build.Canvas("TimesUpCanvas", false);
@@ -97,7 +97,7 @@ public static class PlayareaScene
 		Limb(spine, "Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 		Limb(spine, "Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
 		for (int i = 1; i <= 4; i++)
-			Build.Obj("Cube_" + i, player.transform, new Vector3(i % 2 == 0 ? 0.6f : -0.6f, 0f, i <= 2 ? 0.6f : -0.6f));
+			Build.Obj("Cube_" + i, player.transform, new Vector3(i % 2 == 0 ? 0.35f : -0.35f, 0f, i <= 2 ? 0.35f : -0.35f));
 		GameObject pivot = Build.Obj("CameraPivot", player.transform, new Vector3(0f, 1.5f, 0f));
 		GameObject mainCameraObj = Build.Obj("MainCamera", pivot.transform, "MainCamera");
 		mainCameraObj.transform.localPosition = new Vector3(0f, 0.59f, -2.397658f);
@@ -270,6 +270,17 @@ public static class PlayareaScene
 		pac.FollowCamera = follow;
 		pac.HeliTakeBT = heliIn;
 		pc.PAC = pac;
+
+		// The tank's chase camera stands at the root, as it takes its own rotation for a world
+		// heading, and finds "Tank" when it starts: it is in the scene on the levels whose set-up
+		// turns the tank on, after All_scripts so that it starts after that set-up.
+		int tankLevel = PlayerPrefs.GetInt("game103A_LEVEL");
+		if (tankLevel == 15 || tankLevel == 18)
+		{
+			GameObject chase = Build.Obj("TankCamera");
+			chase.AddComponent<Camera>();
+			chase.AddComponent<carcamcsharp>().distance = 4f;
+		}
 	}
 
 	static Text MissionText(string name, GameObject parent, int index)
@@ -453,9 +464,6 @@ public static class PlayareaScene
 		GameObject barrel = Build.Obj("Barrel", turret.transform, new Vector3(0f, 0.3f, 1f));
 		Camera gunCamera = Build.Obj("TankGunCamera", turret.transform).AddComponent<Camera>();
 		Camera fireCamera = Build.Obj("FireModeCamera", barrel.transform).AddComponent<Camera>();
-		GameObject chase = Build.Obj("TankCamera", tank.transform);
-		chase.AddComponent<Camera>();
-		chase.AddComponent<carcamcsharp>().distance = 4f;
 
 		TankRotate rotate = tank.AddComponent<TankRotate>();
 		rotate.JoyObject = stick;

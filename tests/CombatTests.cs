@@ -177,7 +177,11 @@ public class CombatTests : GameTest
 		Run("tap FireBullet.bulletfire", "wait 0.05");
 		GameObject citizen = GameObject.Find("Citizen_Man");
 		citizen.GetComponent<CharacterWalking>().enabled = false;
-		citizen.transform.position = fire.transform.position + fire.transform.forward * 20f;
+		Vector3 chest = fire.transform.position + fire.transform.forward * 20f - Vector3.up * 1.2f;
+		citizen.transform.position = chest + Vector3.up * 2.6f;
+		Run("wait 0.02");
+		Assert.Equal(Color.white, fire.RawIMGscope.color);
+		citizen.transform.position = chest;
 		Run("wait 0.02");
 		Assert.Equal(Color.red, fire.RawIMGscope.color);
 		citizen.tag = "Untagged";
@@ -265,6 +269,7 @@ public class CombatTests : GameTest
 		Assert.Equal(1, terrorists_controller.terrorists_Counts);
 		Assert.Equal(money + 200, PlayerPrefs.GetInt("Total_Money"));
 		Assert.Equal("sam_death", Clip(terrorist.gameObject));
+		Assert.Equal(0f, terrorist.maleHealthBar.fillAmount);
 		Run("wait 8.1");
 		Assert.False(terrorist);
 	}
@@ -291,16 +296,17 @@ public class CombatTests : GameTest
 	public void TerroristChasesAndPunchesThePlayerInItsTrigger()
 	{
 		Level(1);
-		GameObject terrorist = GameObject.Find("Terrorist_0");
-		player.transform.position = terrorist.transform.position + new Vector3(3f, 0f, 0f);
+		GameObject terrorist = GameObject.Find("Terrorist_1");
+		player.transform.position = terrorist.transform.position - new Vector3(2f, 0f, 2f);
+		player.transform.rotation = Quaternion.identity;
 		float start = Vector3.Distance(terrorist.transform.position, player.transform.position);
-		Run("enter MainPlayer Terrorist_0/Trigger", "wait 0.5");
+		Run("enter MainPlayer Terrorist_1/Trigger", "wait 0.5");
 		Assert.Equal("sam_run", Clip(terrorist));
 		Assert.True(Vector3.Distance(terrorist.transform.position, player.transform.position) < start - 0.5f);
 		Run("wait 2");
 		Assert.Equal("sam_punch", Clip(terrorist));
 		Assert.Equal(0.8f, terrorist.GetComponent<Animation>()["sam_punch"].speed);
-		Run("exit MainPlayer Terrorist_0/Trigger");
+		Run("exit MainPlayer Terrorist_1/Trigger");
 		Assert.Equal("sam_idle", Clip(terrorist));
 	}
 

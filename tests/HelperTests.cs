@@ -18,11 +18,11 @@ public class HelperTests : GameTest
 		Transform camera = Camera.main.transform;
 		GameObject target = GameObject.Find("Citizen_Man");
 		target.GetComponent<CharacterWalking>().enabled = false;
-		target.transform.position = camera.position + camera.forward * (onCollider ? 10f : -10f);
+		target.transform.position = camera.position + camera.forward * (onCollider ? 10f : -10f) - Vector3.up;
 		Run("wait 0.02", "click " + Screen.width / 2 + " " + Screen.height / 2, "wait 0.02");
 		Assert.Equal(onCollider ? 1 : 0, map.Items.Count);
 		if (onCollider)
-			Assert.Equal(0.5f, Vector3.Distance(target.transform.position, map.Items[0].Position), 3);
+			Assert.Equal(0.5f, Vector3.Distance(Vector3.Scale(target.transform.position, new Vector3(1f, 0f, 1f)), Vector3.Scale(map.Items[0].Position, new Vector3(1f, 0f, 1f))), 3);
 		Run("key h", "wait 0.02");
 		Assert.Equal(1, map.HitEffects);
 	}
@@ -38,6 +38,7 @@ public class HelperTests : GameTest
 		Assert.True(bot.hasPath);
 		Vector3 destination = bot.destination;
 		Assert.True(Vector3.Distance(from, destination) <= 50f);
+		Assert.Equal(0f, destination.y);
 		for (int i = 0; i < 1000 && bot.hasPath; i++)
 		{
 			Assert.Equal(destination, bot.destination);

@@ -29,6 +29,7 @@ public class VehicleTests : GameTest
 		Run("exit MainPlayer AI_Car_1/CarDoor");
 		Assert.False(pc.CarIn.enabled);
 		Assert.Null(pac.AICAR);
+		Assert.False(Get<Canvas>("RccCanvas").enabled);
 		Assert.False(Playing("car_hornSound"));
 		Run("enter MainPlayer CarJumpRamp");
 		Assert.True(pc.carjumpImg.enabled);
@@ -70,7 +71,10 @@ public class VehicleTests : GameTest
 	public void GettingOutRestoresTheCarAndThePlayer()
 	{
 		Level(2);
-		Run("enter MainPlayer AI_Car_1/CarDoor", "tap PlayAreaControllers.GetINCAR", "wait 0.1", "tap PlayAreaControllers.GetOUTCAR");
+		Run("enter MainPlayer AI_Car_1/CarDoor", "tap PlayAreaControllers.GetINCAR", "wait 0.1", "tap PlayAreaControllers.GetINCAR");
+		Assert.True(Get<Canvas>("RccCanvas").enabled);
+		Run("tap PlayAreaControllers.GetOUTCAR");
+		Assert.False(Get<Canvas>("RccCanvas").enabled);
 		Car1 car = GameObject.Find("AI_Car_1").GetComponent<Car1>();
 		Assert.True(car.enabled);
 		Assert.True(player.activeSelf);
@@ -275,6 +279,9 @@ public class VehicleTests : GameTest
 		flat.y = 0f;
 		Assert.Equal(4f, flat.magnitude, 1);
 		Assert.True(Vector3.Dot(chase.transform.forward, (tank.position - chase.transform.position).normalized) > 0.999f);
+		float yaw = chase.transform.eulerAngles.y;
+		Run("wait 0.02");
+		Assert.InRange(Mathf.DeltaAngle(yaw, chase.transform.eulerAngles.y), -2f, 2f);
 		carcamcsharp.FireZoom = true;
 		Run("wait 1");
 		flat = chase.transform.position - tank.position;

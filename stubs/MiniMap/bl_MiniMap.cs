@@ -1,5 +1,6 @@
-// Stand-in for the UGUI minimap library's map: it keeps the items created on it and counts the
-// hit effects asked of it.
+// Stand-in for the UGUI minimap library's map: it keeps the items created on it, counts the hit
+// effects asked of it, and prints both.
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -11,10 +12,12 @@ public class bl_MiniMap : MonoBehaviour
 	public void CreateNewItem(bl_MMItemInfo info)
 	{
 		Items.Add(info);
+		Console.WriteLine("minimap: item at " + info.Position);
 	}
 
 	public void DoHitEffect()
 	{
 		HitEffects++;
+		Console.WriteLine("minimap: hit effect");
 	}
 }

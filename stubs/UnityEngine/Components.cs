@@ -130,7 +130,16 @@ namespace UnityEngine.UI
 
 	public class Image : Graphic
 	{
-		public float fillAmount = 1f;
+		float fill = 1f;
+
+		/// <summary>
+		/// Kept within 0 to 1.
+		/// </summary>
+		public float fillAmount
+		{
+			get { return fill; }
+			set { fill = Mathf.Clamp01(value); }
+		}
 	}
 
 	public class Text : Graphic
@@ -152,13 +161,19 @@ namespace UnityEngine.AI
 	}
 
 	/// <summary>
-	/// A flat world: every point is on the mesh.
+	/// A flat world: the mesh is the ground, the plane at height 0.
 	/// </summary>
 	public static class NavMesh
 	{
+		/// <summary>
+		/// The point of the ground under or over sourcePosition, when it lies within maxDistance.
+		/// </summary>
 		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
 		{
-			hit = new NavMeshHit { position = sourcePosition };
+			hit = new NavMeshHit();
+			if (Math.Abs(sourcePosition.y) > maxDistance)
+				return false;
+			hit.position = new Vector3(sourcePosition.x, 0f, sourcePosition.z);
 			return true;
 		}
 	}

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's physics: colliders, Rigidbody, CharacterController,
 // WheelCollider, contacts and ray casts. Physics is not simulated: contacts come from the host or
-// a test, ray casts test enabled colliders as spheres, and each fixed step moves a Rigidbody by
-// its velocity unless its constraints freeze it.
+// a test, ray casts test enabled colliders as spheres (a character as a capsule), and each fixed
+// step moves a Rigidbody by its velocity unless its constraints freeze it.
 using System;
 using System.Collections.Generic;
 
@@ -12,6 +12,25 @@ namespace UnityEngine
 		public bool enabled = true;
 
 		internal virtual float castRadius { get { return 0.5f; } }
+
+		/// <summary>
+		/// Where a ray enters this collider, taken as a sphere round its origin; false when it
+		/// misses or starts inside.
+		/// </summary>
+		internal virtual bool Cast(Vector3 origin, Vector3 direction, out float distance)
+		{
+			return Sphere(origin, direction, transform.position, castRadius, out distance);
+		}
+
+		internal static bool Sphere(Vector3 origin, Vector3 direction, Vector3 center, float radius, out float distance)
+		{
+			Vector3 oc = origin - center;
+			float b = Vector3.Dot(oc, direction);
+			float q = oc.sqrMagnitude - radius * radius;
+			float disc = b * b - q;
+			distance = q <= 0f || disc < 0f ? -1f : -b - Mathf.Sqrt(disc);
+			return distance >= 0f;
+		}
 	}
 
 	public class SphereCollider : Collider
@@ -22,11 +41,41 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Moves its transform; the ground is flat, so it is always grounded.
+	/// Moves its transform; the ground is flat, so it is always grounded. It is a capsule 2 high
+	/// and 0.5 in radius that stands on the object's origin, so it covers a character's body.
 	/// </summary>
 	public class CharacterController : Collider
 	{
 		public bool isGrounded { get { return true; } }
+
+		internal override bool Cast(Vector3 origin, Vector3 direction, out float distance)
+		{
+			Vector3 axis = transform.up;
+			Vector3 bottom = transform.position + axis * 0.5f;
+			Vector3 oa = origin - bottom;
+			float along = Vector3.Dot(oa, axis);
+			distance = float.PositiveInfinity;
+			if ((oa - axis * Mathf.Clamp(along, 0f, 1f)).sqrMagnitude <= 0.25f)
+				return false;
+			Vector3 side = direction - axis * Vector3.Dot(direction, axis);
+			Vector3 off = oa - axis * along;
+			float a = side.sqrMagnitude;
+			float b = Vector3.Dot(off, side);
+			float disc = b * b - a * (off.sqrMagnitude - 0.25f);
+			if (a > 1e-6f && disc >= 0f)
+			{
+				float t = (-b - Mathf.Sqrt(disc)) / a;
+				float height = along + t * Vector3.Dot(direction, axis);
+				if (t >= 0f && height >= 0f && height <= 1f)
+					distance = t;
+			}
+			float cap;
+			if (Sphere(origin, direction, bottom, 0.5f, out cap))
+				distance = Math.Min(distance, cap);
+			if (Sphere(origin, direction, bottom + axis, 0.5f, out cap))
+				distance = Math.Min(distance, cap);
+			return distance < float.PositiveInfinity;
+		}
 
 		public void Move(Vector3 motion) { transform.position += motion; }
 	}
@@ -121,7 +170,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The nearest enabled collider, taken as a sphere, that the ray enters within maxDistance.
+		/// The nearest enabled collider that the ray enters within maxDistance.
 		/// A collider the ray starts inside is not hit.
 		/// </summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
@@ -139,16 +188,8 @@ namespace UnityEngine
 					Collider c = component as Collider;
 					if (c == null || c.destroyed || !c.enabled)
 						continue;
-					float r = c.castRadius;
-					Vector3 center = c.transform.position;
-					Vector3 oc = origin - center;
-					float b = Vector3.Dot(oc, d);
-					float q = oc.sqrMagnitude - r * r;
-					float disc = b * b - q;
-					if (q <= 0f || disc < 0f)
-						continue;
-					float t = -b - Mathf.Sqrt(disc);
-					if (t < 0f || t > nearest)
+					float t;
+					if (!c.Cast(origin, d, out t) || t > nearest)
 						continue;
 					nearest = t;
 					found = true;
