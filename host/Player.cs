@@ -169,9 +169,9 @@ public static class Player
 			EngineHost.HoldKey(key, true);
 		if (dragging)
 		{
-			Vector2 center = new Vector2(Screen.width / 2f, Screen.height / 2f);
+			Vector3 center = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
 			EngineHost.SetTouches(new Touch { phase = TouchPhase.Moved, deltaPosition = drag });
-			Event.current.mousePosition = center;
+			EngineHost.SetMouse(center);
 		}
 		int frames = Mathf.RoundToInt(seconds / EngineHost.FrameStep);
 		for (int i = 0; i < frames && !EngineHost.QuitRequested; i++)

@@ -113,8 +113,10 @@ public class BGSound : MonoBehaviour
 
 	public void ManHitStop()
 	{
-		int rand1 = UnityEngine.Random.Range(0, ManHit.Length);
-		ManHit[rand1].Stop();
+		// ManHitPlay may have started any of them.
+		foreach (AudioSource hit in ManHit) {
+			hit.Stop();
+		}
 	}
 
 	public void carAccsidentPlay()
@@ -383,8 +385,10 @@ public class BGSound : MonoBehaviour
 
 	public void PunchStop()
 	{
-		// Needs at least three punch entries.
-		punch[2].Stop ();
+		// PunchPlay may have started any of them.
+		foreach (AudioSource hit in punch) {
+			hit.Stop ();
+		}
 	}
 
 	/// <summary>

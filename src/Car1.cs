@@ -89,9 +89,7 @@ public class Car1 : MonoBehaviour {
 		
 		
 		foreach(Transform path1 in pathTransform){
-			// The comparison is with the car, not with pathGroup, so the group's own transform
-			// stays in the list as the first waypoint.
-			if(path1 != transform){
+			if(path1 != pathGroup){
 				path.Add(path1);
 			}
 		}

@@ -102,7 +102,7 @@ public class Cardriving : MonoBehaviour {
 			speed = GetComponent<Rigidbody>().velocity.magnitude * 3.6f;
 			if (speed <= topSpeed) {
 				WLSettings (0f, reverseMaxTroque * -1);
-				rb.AddForce (transform.up*(reverseMaxTroque* -1));
+				rb.AddForce (transform.right*(reverseMaxTroque* -1));
 			} else {
 				WLSettings (deAccelarationSpeed, 0f);
 			}
@@ -213,8 +213,8 @@ public class Cardriving : MonoBehaviour {
 		
 			foreach (WheelCollider wc in WheelColliderArray) 
 			{
-				wc.brakeTorque = 0f;
-				wc.motorTorque = brakeTorque1;
+				wc.brakeTorque = brakeTorque1;
+				wc.motorTorque = 0f;
 			}
         } 
 	}

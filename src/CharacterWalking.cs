@@ -88,7 +88,7 @@ public class CharacterWalking : MonoBehaviour {
 	{
 		if (!AheadPlayer) {
 			
-			gameObject.transform.position = new Vector3 (transform.position.y,transform.rotation.x,transform.rotation.z);
+			gameObject.transform.position = MyStartPosition;
 			curentObj = 0;
 		}
 

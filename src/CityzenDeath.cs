@@ -76,8 +76,7 @@ public class CityzenDeath : MonoBehaviour {
 		if(coli.GetComponent<Collider>().CompareTag("mainPlayer"))
 		{
 			
-			// Health is 0 only after CityzensDamage clamps a negative value, so a killed
-			// pedestrian stays still.
+			// Health is 0 only once CityzensDamage has killed the pedestrian, so it stays still.
 			if(Health == 0)
 			{
 				cityzenOBJ.gameObject.GetComponent<CharacterWalking>().enabled=false;
@@ -94,7 +93,8 @@ public class CityzenDeath : MonoBehaviour {
 
 	void OnCollisionExit(Collision coli)
 	{
-		if(coli.gameObject.CompareTag("Player"))
+		// A pedestrian killed under the car has its CharacterController off and stays dead.
+		if(coli.gameObject.CompareTag("Player") && cityzenOBJ.gameObject.GetComponent<CharacterController>().enabled)
 		{
 			cityzenOBJ.gameObject.GetComponent<CharacterWalking>().enabled=true;
 			cityzenOBJ.gameObject.GetComponent<Animation> ().CrossFade ("walk");
@@ -107,9 +107,9 @@ public class CityzenDeath : MonoBehaviour {
 		Health = Health - amount;
 		// This plays on this object's Animation, not on cityzenOBJ.
 		gameObject.GetComponent<Animation> ().Play ("reaction");
-		// Death needs Health below zero. The clamp then stores 0, which OnTriggerExit reads as
+		// Death comes at zero or below. The clamp then stores 0, which OnTriggerExit reads as
 		// dead.
-		if (Health < 0)
+		if (Health <= 0)
 		{
 			Health = 0;
 			cityzenOBJ.gameObject.GetComponent<Animation> ().CrossFade ("death");

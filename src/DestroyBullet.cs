@@ -45,10 +45,12 @@ public class DestroyBullet : MonoBehaviour {
 			col.gameObject.GetComponent<terrorists_controller> ().terroristTakeDamage (30f);
 			GameObject go = GameObject.Find ("ForSound");
 			go.GetComponent<BGSound> ().ManHitPlay ();
+			Destroy (gameObject);
 		} else if (col.gameObject.CompareTag ("terrorists_firing")) {
 			col.gameObject.GetComponent<terroristsFightControl> ().TerroristTakeDamage (30f);
 			GameObject go = GameObject.Find ("ForSound");
 			go.GetComponent<BGSound> ().ManHitPlay ();
+			Destroy (gameObject);
 		} else if (col.gameObject.tag == ("dust")){
 			Destroy (gameObject);
 		}else {

@@ -902,9 +902,8 @@ public class PlayAreaControllers: MonoBehaviour
 		
 	}
 	/// <summary>
-	/// Turns on the foot colliders and turns off the hand colliders for the 1.8-second kick. The
-	/// foot colliders are set to true again after the wait, not false, so they stay on once a kick
-	/// has run.
+	/// Turns on the foot colliders and turns off the hand colliders for the 1.8-second kick, then
+	/// turns the foot colliders off again.
 	/// </summary>
 	IEnumerator wait_kick1()
 	{
@@ -934,15 +933,15 @@ public class PlayAreaControllers: MonoBehaviour
 		}
 		
 		GameObject leg2 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot");
-		leg2.GetComponent<Collider>().enabled=true;
+		leg2.GetComponent<Collider>().enabled=false;
 		
 		GameObject legleft2 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_LeftUpLeg/Bind_LeftLeg/Bind_LeftFoot");
-		legleft2.GetComponent<Collider>().enabled=true;
+		legleft2.GetComponent<Collider>().enabled=false;
 		
 	}
 	/// <summary>
-	/// Not started anywhere in this class. After 1.8 seconds it returns to idle with the foot
-	/// colliders on.
+	/// Not started anywhere in this class. After 1.8 seconds it returns to idle and turns the foot
+	/// colliders off.
 	/// </summary>
 	IEnumerator wait_kick2()
 	{	
@@ -962,10 +961,10 @@ public class PlayAreaControllers: MonoBehaviour
 		MainPlayerOnj.GetComponent<Animation>().CrossFade("sam_idle");
 		
 		GameObject leg2p = GameObject.Find ("MainPlayer/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot");
-		leg2p.GetComponent<Collider>().enabled=true;
+		leg2p.GetComponent<Collider>().enabled=false;
 		
 		GameObject legleft2p = GameObject.Find ("MainPlayer/Bind_Hips/Bind_LeftUpLeg/Bind_LeftLeg/Bind_LeftFoot");
-		legleft2p.GetComponent<Collider>().enabled=true;
+		legleft2p.GetComponent<Collider>().enabled=false;
 		
 	}
 	
@@ -1858,14 +1857,13 @@ public class PlayAreaControllers: MonoBehaviour
 		Time.timeScale = 1;
 	}
 	/// <summary>
-	/// The ad coroutine waits 0.5 seconds, but LoadLevel replaces this scene first, so it runs only
-	/// if this object survives the load. Restores timeScale as restartBT does, so the menu does
-	/// not load frozen.
+	/// The ad coroutine waits 0.5 seconds on the "Ads" object, which outlives the scene load.
+	/// Restores timeScale as restartBT does, so the menu does not load frozen.
 	/// </summary>
 	public void HomeBT()
 	{
 		ButtonClick ();
-		StartCoroutine ("ads1");
+		GameObject.Find ("Ads").GetComponent<GoogleMobileAdsDemoScript> ().StartCoroutine (ads1 ());
 		Application.LoadLevel ("splash");
 		Time.timeScale = 1;
 	}

@@ -21,8 +21,14 @@ public class PlayerArrowLookAt : MonoBehaviour {
 			transform.LookAt (POS1);
 		} 
 		else if(LEVELCOMMA == 6 || LEVELCOMMA == 10 || LEVELCOMMA == 21){
-			Vector3 POS2 = new Vector3 (go2.transform.position.x, transform.position.y, go2.transform.position.z);
-			transform.LookAt (POS2);
+			// A collected diamond is destroyed, so the arrow turns to the next one, if any is left.
+			if (!go2) {
+				go2 = GameObject.FindWithTag ("diamond");
+			}
+			if (go2) {
+				Vector3 POS2 = new Vector3 (go2.transform.position.x, transform.position.y, go2.transform.position.z);
+				transform.LookAt (POS2);
+			}
 		}
 		
 		

@@ -42,10 +42,9 @@ public class PlayerController : MonoBehaviour {
 		
 	// Update is called once per frame
 	void Update () {
-		// Time.time counts from app start, not level start, so the lost-screen time includes
-		// earlier levels and menus; 135 seconds gives 2 and 15.
-		minutes = ((int)Time.time / 60);
-		seconds = ((int)Time.time % 60);
+		// Counts from level start; 135 seconds gives 2 and 15.
+		minutes = ((int)Time.timeSinceLevelLoad / 60);
+		seconds = ((int)Time.timeSinceLevelLoad % 60);
 	}
 
 	void OnTriggerEnter(Collider coli){
@@ -121,11 +120,13 @@ public class PlayerController : MonoBehaviour {
 			NoInternetAlert.enabled = true;
 			levelLOSTCanvas.enabled = false;
 		} else {
+			StopCoroutine ("EnableFreeCoinBt");
 			StartCoroutine ("EnableFreeCoinBt");
 			GameObject go = GameObject.Find ("Ads");
 			go.GetComponent<GoogleMobileAdsDemoScript> ().ShowRewardAds ();
 			joystick.SetActive (true);
 		}
+		www.Dispose ();
 	}
 	/// <summary>
 	/// The free-coin button stays disabled for 10 seconds after a video request.

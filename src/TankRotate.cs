@@ -51,9 +51,8 @@ public class TankRotate : MonoBehaviour {
 		{
 			if (FPOX < 0) 
 			{
-				// Lowering moves 6° per frame against 0.3° for raising. From -3 it lands at 3 and
-				// then stops.
-				FirePureObj.transform.Rotate(6, 0, 0);
+				// Lowering moves 0.3° per frame, as raising does, and stops at 0.
+				FirePureObj.transform.Rotate(0.3f, 0, 0);
 			}
 
 

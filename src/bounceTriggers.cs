@@ -71,8 +71,8 @@ public class bounceTriggers : MonoBehaviour {
 		if (col.gameObject.CompareTag ("mainPlayer")) 
 
 		{
-			// If the exit comes within a second of entry, the pending wait_speed later sets the
-			// speed back to 2.5.
+			// An exit within a second of entry cancels the pending wait_speed, so 3.0 stays.
+			StopCoroutine("wait_speed");
 			Controller3DExample.movementSpeed = 3.0f;
 
 			UnFreez();

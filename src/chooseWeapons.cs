@@ -113,8 +113,8 @@ public class chooseWeapons : MonoBehaviour {
 		yield return www;
 		if (www.error == null) {
 			
-			// Starts a second cooldown, which re-disables the button for another 10 seconds from
-			// the moment the ad opens.
+			// Replaces the first cooldown with one of 10 seconds from the moment the ad opens.
+			StopCoroutine ("EnableFreeCoinBt");
 			StartCoroutine ("EnableFreeCoinBt");
 			// The rewarded ad is shown through an object named "Ads". Without it, a successful
 			// check throws here.
@@ -123,6 +123,7 @@ public class chooseWeapons : MonoBehaviour {
 		} else {
 			NoInternetAlert.enabled =true;
 		}
+		www.Dispose ();
 	}
 	
 	IEnumerator EnableFreeCoinBt()

@@ -100,20 +100,18 @@ public class gameHandle : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Time.time is measured from the start of the game, not from when this scene loaded. It
-        // also stops while timeScale is 0. For example, Time.time = 125.7 gives minutes = 2 and
-        // seconds = 5, which shows as "02:05".
-        minutes = (int)(Time.time / 60);
-        seconds = (int)(Time.time % 60);
+        // The time since this scene loaded stops while timeScale is 0. For example, 125.7 gives
+        // minutes = 2 and seconds = 5, which shows as "02:05".
+        minutes = (int)(Time.timeSinceLevelLoad / 60);
+        seconds = (int)(Time.timeSinceLevelLoad % 60);
 
         // Each branch compares a counter on another class with this level's target. When the
         // target is reached, it starts the completion sequence.
         int LL = PlayerPrefs.GetInt("game103A_LEVEL");
         if (LL == 1)
         {
-            // wait_LevelCompletedCanvas sets terrorists_controller.terrorists_Counts back to 0
-            // right away. This stops the equality from holding on the next frame, so the sequence
-            // starts only once for checks on that counter.
+            // wait_LevelCompletedCanvas sets the goal counters back to 0 right away. This stops the
+            // equality from holding on the next frame, so the sequence starts only once.
             if (terrorists_controller.terrorists_Counts == 2)
             {
                 StartCoroutine("wait_LevelCompletedCanvas");
@@ -324,14 +322,17 @@ public class gameHandle : MonoBehaviour
 
 
     /// <summary>
-    /// This is the completion sequence. It resets the counter, waits 3 seconds, then freezes the
+    /// This is the completion sequence. It resets the counters, waits 3 seconds, then freezes the
     /// game, plays the sound, shows the completion screen, shows ads and pays the reward.
     /// </summary>
     IEnumerator wait_LevelCompletedCanvas()
     {
-        // This reset must come before the wait. Otherwise Update would start another copy of this
-        // coroutine every frame during those 3 seconds.
+        // These resets of every goal counter must come before the wait. Otherwise Update would
+        // start another copy of this coroutine every frame during those 3 seconds.
         terrorists_controller.terrorists_Counts = 0;
+        terroristsFightControl.terrorists_Counts = 0;
+        PlayerCar.diamond_Count = 0;
+        RPGbulletDestroy.car_count = 0;
         // The wait uses scaled time, so it runs while play continues.
         yield return new WaitForSeconds(3.0f);
         // Freezing here stops the timers and movement while the completion screen is up.
@@ -340,8 +341,7 @@ public class gameHandle : MonoBehaviour
         GameObject FFS = GameObject.Find("ForSound");
         FFS.GetComponent<BGSound>().weldonePlay();
         LevelCompletedCanvas.enabled = true;
-        // This is started after timeScale is set to 0, so its scaled WaitForSeconds only counts
-        // down once timeScale is non-zero again.
+        // This is started after timeScale is set to 0, so its wait counts real time.
         StartCoroutine("wait_Ads");
         // The reward is paid in the same frame the completion screen appears, so the label is
         // filled before the player sees it.
@@ -353,7 +353,7 @@ public class gameHandle : MonoBehaviour
     /// </summary>
     IEnumerator wait_Ads()
     {
-        yield return new WaitForSeconds(0.5f);
+        yield return new WaitForSecondsRealtime(0.5f);
         GameObject ad = GameObject.Find("Ads");
         ad.GetComponent<GoogleMobileAdsDemoScript>().ShowIntersialGoogle();
         ad.GetComponent<GoogleMobileAdsDemoScript>().HideBannerTop();

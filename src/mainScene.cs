@@ -52,8 +52,15 @@ public class mainScene : MonoBehaviour
 		
 		look_For.GetComponent<BGSound>().Playarea1Stop();
 
-		// Every load of this scene resets the saved controller choice to steering (0).
-		steeringControllerBT();
+		// Lights the saved controller choice; steering (0) when none is saved.
+		int controller = PlayerPrefs.GetInt("SetCarController");
+		if (controller == 1) {
+			ArrowControllerBT();
+		} else if (controller == 2) {
+			tiltControllerBT();
+		} else {
+			steeringControllerBT();
+		}
 
 		// Shows the music and sound images from the saved flags.
 		SoundCheck();

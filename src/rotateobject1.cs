@@ -17,8 +17,11 @@ public class rotateobject1 : MonoBehaviour {
 
 	}
 
+	// Event.current holds the touch's screen position only inside OnGUI.
 	void OnGUI()
 	{
+		e = Event.current;
+		e1 = Event.current;
 	}
     void Update()
     {
@@ -26,8 +29,6 @@ public class rotateobject1 : MonoBehaviour {
 
         if (IsHeroRotate)
         {
-			e = Event.current;
-			e1 = Event.current;
 			// The two rectangles cover the lower-left and lower-right screen corners, in GUI
 			// coordinates where y grows downward; a 1000-wide, 800-high screen gives a left area
 			// about 286 by 421.

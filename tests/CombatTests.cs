@@ -63,6 +63,8 @@ public class CombatTests : GameTest
 		Run("tap PlayAreaControllers.combo3", "wait 0.1");
 		Assert.True(foot.enabled);
 		Assert.False(hand.enabled);
+		Run("wait 1.75");
+		Assert.False(foot.enabled);
 	}
 
 	[Theory]
@@ -211,7 +213,7 @@ public class CombatTests : GameTest
 		Assert.Equal(tag, victim.tag);
 		float health = tag == "cityzens" ? victim.GetComponent<CityzenDeath>().Health : tag == "terrorists" ? victim.GetComponent<terrorists_controller>().policeHealth : victim.GetComponent<terroristsFightControl>().mafiahealth;
 		Assert.Equal(100f - damage, health);
-		Assert.Equal(tag != "cityzens", Count("PlayerBullet(Clone)") == 1);
+		Assert.Equal(0, Count("PlayerBullet(Clone)"));
 		if (tag == "cityzens")
 			Assert.False(victim.GetComponent<CharacterWalking>().enabled);
 	}
@@ -361,7 +363,7 @@ public class CombatTests : GameTest
 		Run("wait 0.2");
 		Assert.True(pc.levelLOSTCanvas.enabled);
 		Assert.Equal(0f, Time.timeScale);
-		Assert.Equal(((int)Time.time / 60).ToString("00") + ":" + ((int)Time.time % 60).ToString("00"), pc.Time_LostTXT.text);
+		Assert.Equal("00:12", pc.Time_LostTXT.text);
 	}
 
 	[Fact]
@@ -423,12 +425,12 @@ public class CombatTests : GameTest
 	}
 
 	[Fact]
-	public void CitizenDiesBelowZeroForTwoHundred()
+	public void CitizenDiesAtZeroForTwoHundred()
 	{
 		Level(1);
 		CityzenDeath citizen = Get<CityzenDeath>("Citizen_Woman");
 		int money = PlayerPrefs.GetInt("Total_Money");
-		citizen.CityzensDamage(100f);
+		citizen.CityzensDamage(99f);
 		Assert.Equal(money, PlayerPrefs.GetInt("Total_Money"));
 		Assert.Equal("reaction", Clip(citizen.gameObject));
 		citizen.CityzensDamage(1f);

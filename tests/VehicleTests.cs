@@ -114,17 +114,17 @@ public class VehicleTests : GameTest
 		Car1 car = Get<Car1>("AI_Car_1");
 		Assert.True(Car1.IsRunnable);
 		Assert.Equal(80f, car.RearLeftWheel.motorTorque);
-		Vector3 toward = car.transform.InverseTransformPoint(car.pathGroup.position);
+		Transform[] points = car.pathGroup.GetComponentsInChildren<Transform>();
+		Vector3 toward = car.transform.InverseTransformPoint(points[1].position);
 		Assert.Equal(50f * toward.x / toward.magnitude, car.FrontLeftWheel.steerAngle, 3);
 		Assert.Equal(car.FrontLeftWheel.steerAngle, car.FrontRightWheel.steerAngle);
 
-		Transform last = car.pathGroup.GetComponentsInChildren<Transform>().Last();
-		typeof(Car1).GetField("curentObj", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(car, 4);
-		car.transform.position = last.position + new Vector3(1f, 0f, 0f);
+		typeof(Car1).GetField("curentObj", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(car, 3);
+		car.transform.position = points.Last().position + new Vector3(1f, 0f, 0f);
 		Run("wait 0.02");
 		Assert.Equal(0, Waypoint(car));
 		Run("wait 0.02");
-		toward = car.transform.InverseTransformPoint(car.pathGroup.position);
+		toward = car.transform.InverseTransformPoint(points[1].position);
 		Assert.Equal(50f * toward.x / toward.magnitude, car.FrontLeftWheel.steerAngle, 3);
 	}
 
@@ -210,7 +210,7 @@ public class VehicleTests : GameTest
 		Run("tap Cardriving.touchUpForword", "wait 0.02");
 		Assert.True(car.WheelColliderArray.All(w => w.motorTorque == 0f && w.brakeTorque == 10f));
 		Run("tap Cardriving.touchDownBack", "wait 0.02");
-		Assert.True(car.WheelColliderArray.All(w => w.motorTorque == 100f && w.brakeTorque == 0f));
+		Assert.True(car.WheelColliderArray.All(w => w.motorTorque == 0f && w.brakeTorque == 100f));
 		Run("tap Cardriving.touchUpBack", "tap Cardriving.leftCheckDown", "wait 0.02");
 		Assert.True(car.WheelColliderArray[0].steerAngle < 0f && car.WheelColliderArray[1].steerAngle < 0f);
 		Run("tap Cardriving.leftCheckUp", "tap Cardriving.rightCheckDown", "wait 0.02");
@@ -238,7 +238,7 @@ public class VehicleTests : GameTest
 		Assert.Equal(320f, tank.FirePureObj.transform.localEulerAngles.x, 0);
 		tank.FirePureObj.transform.localRotation = Quaternion.Euler(-3f, 0f, 0f);
 		Run("stick 0 -0.5", "wait 1");
-		Assert.Equal(3f, tank.FirePureObj.transform.localEulerAngles.x, 1);
+		Assert.Equal(0f, tank.FirePureObj.transform.localEulerAngles.x, 1);
 		Run("stick 0 0");
 	}
 

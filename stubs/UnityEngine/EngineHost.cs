@@ -24,6 +24,7 @@ namespace UnityEngine
 
 		internal static double time;
 		internal static double unscaledTime;
+		internal static double levelLoadTime;
 		internal static int frameCount;
 		internal static bool inFixedStep;
 		internal static AsyncOperation pendingLoad;
@@ -71,7 +72,7 @@ namespace UnityEngine
 			pendingScene = null;
 			pendingLoad = null;
 			LoadedScene = null;
-			time = fixedTime = unscaledTime = 0;
+			time = fixedTime = unscaledTime = levelLoadTime = 0;
 			frameCount = 0;
 			Time.timeScale = 1f;
 			keysHeld.Clear();
@@ -79,7 +80,6 @@ namespace UnityEngine
 			keysHeldBefore.Clear();
 			touches = new Touch[0];
 			mousePosition = Vector3.zero;
-			Event.current = new Event();
 			DrawnGizmos.Clear();
 			Exceptions.Clear();
 			QuitRequested = false;
@@ -148,7 +148,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: a pending scene switch; Awake, then Start; FixedUpdate with the physics step;
-		/// Update; coroutines; LateUpdate; destroys.
+		/// Update; coroutines; LateUpdate; OnGUI with the mouse as its event; destroys.
 		/// </summary>
 		public static void Frame()
 		{
@@ -175,6 +175,9 @@ namespace UnityEngine
 			Send("Update");
 			StepCoroutines();
 			Send("LateUpdate");
+			Event.current = new Event { mousePosition = new Vector2(mousePosition.x, screenHeight - mousePosition.y) };
+			Send("OnGUI");
+			Event.current = null;
 			ProcessDestroys();
 			keysHeldBefore.Clear();
 			keysHeldBefore.UnionWith(keysHeld);
@@ -187,10 +190,11 @@ namespace UnityEngine
 			pendingScene = null;
 			pendingLoad = null;
 			foreach (GameObject go in sceneObjects.ToArray())
-				if (go.transform.parent == null && !go.keepOnLoad && !go.destroyed)
+				if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad)
 					DestroyNow(go);
 			triggerContacts.Clear();
 			LoadedScene = name;
+			levelLoadTime = time;
 			builders[name]();
 			if (load != null)
 				load.isDone = true;
@@ -402,8 +406,8 @@ namespace UnityEngine
 				c.destroyed = true;
 				sceneComponents.Remove(c);
 			}
-			if (go.transform.parent != null)
-				go.transform.parent.children.Remove(go.transform);
+			if (go.ownTransform.parent != null)
+				go.ownTransform.parent.children.Remove(go.ownTransform);
 			sceneObjects.Remove(go);
 			StopInactiveCoroutines();
 		}

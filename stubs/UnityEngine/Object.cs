@@ -138,7 +138,7 @@ namespace UnityEngine
 		internal bool activeSelfFlag = true;
 		internal bool inScene;
 		internal bool keepOnLoad;
-		readonly Transform ownTransform;
+		internal readonly Transform ownTransform;
 
 		public string tag = "Untagged";
 
@@ -165,7 +165,18 @@ namespace UnityEngine
 				EngineHost.AddToScene(this);
 		}
 
-		public Transform transform { get { return ownTransform; } }
+		/// <summary>
+		/// As in Unity, a destroyed object's transform can't be reached.
+		/// </summary>
+		public Transform transform
+		{
+			get
+			{
+				if (destroyed)
+					throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
+				return ownTransform;
+			}
+		}
 
 		public GameObject gameObject { get { return this; } }
 

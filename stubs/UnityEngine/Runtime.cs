@@ -72,15 +72,17 @@ namespace UnityEngine
 	/// <summary>
 	/// A real HTTP GET. error is null on success, else the failure's message.
 	/// </summary>
-	public sealed class WWW : CustomYieldInstruction
+	public sealed class WWW : CustomYieldInstruction, IDisposable
 	{
+		readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task<string> request;
 
 		public WWW(string url)
 		{
-			HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 			request = client.GetStringAsync(url);
 		}
+
+		public void Dispose() { client.Dispose(); }
 
 		/// <summary>
 		/// A frame takes about 1/60 s of real time while the request is pending.
@@ -136,6 +138,8 @@ namespace UnityEngine
 		public static float smoothDeltaTime { get { return deltaTime; } }
 
 		public static float time { get { return (float)EngineHost.time; } }
+
+		public static float timeSinceLevelLoad { get { return (float)(EngineHost.time - EngineHost.levelLoadTime); } }
 	}
 
 	public enum KeyCode
@@ -194,9 +198,17 @@ namespace UnityEngine
 		public static int height { get { return EngineHost.screenHeight; } }
 	}
 
+	public class MissingReferenceException : SystemException
+	{
+		public MissingReferenceException(string message) : base(message) { }
+	}
+
+	/// <summary>
+	/// current is set only while OnGUI runs, null elsewhere.
+	/// </summary>
 	public class Event
 	{
-		public static Event current { get; set; } = new Event();
+		public static Event current { get; internal set; }
 
 		/// <summary>
 		/// GUI coordinates: y grows downward.
