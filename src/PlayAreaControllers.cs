@@ -79,11 +79,11 @@ public class PlayAreaControllers: MonoBehaviour
 				GameObject legleft1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_LeftUpLeg/Bind_LeftLeg/Bind_LeftFoot");
 				legleft1.GetComponent<Collider>().enabled=false;
 		
-				GameObject rightHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-				rightHand1.GetComponent<Collider>().enabled=false;
-		
-				GameObject leftHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+				GameObject leftHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 				leftHand1.GetComponent<Collider>().enabled=false;
+		
+				GameObject rightHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+				rightHand1.GetComponent<Collider>().enabled=false;
 				// The joystick is switched off and back on 0.1 seconds later, because it does not
 				// respond until it has been reactivated.
 				StartCoroutine("joystick_wait");//joystick temporary  close then again open beacuse not work
@@ -847,21 +847,21 @@ public class PlayAreaControllers: MonoBehaviour
 		GameObject legleft1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_LeftUpLeg/Bind_LeftLeg/Bind_LeftFoot");
 		legleft1.GetComponent<Collider>().enabled=false;
 		
-		GameObject rightHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-		rightHand.GetComponent<Collider>().enabled=true;
-		
-		GameObject leftHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		GameObject leftHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 		leftHand.GetComponent<Collider>().enabled=true;
+		
+		GameObject rightHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		rightHand.GetComponent<Collider>().enabled=true;
 		
 		yield return new WaitForSeconds(1.3f);
 		ani_let_Time = 0;
 		MainPlayerOnj.GetComponent<Animation>().CrossFade("sam_idle");
 		
-		GameObject rightHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-		rightHand1.GetComponent<Collider>().enabled=false;
-		
-		GameObject leftHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		GameObject leftHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 		leftHand1.GetComponent<Collider>().enabled=false;
+		
+		GameObject rightHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		rightHand1.GetComponent<Collider>().enabled=false;
 	}
 	/// <summary>
 	/// Turns on only the two hand colliders for the 1.3-second punch, then turns them off again.
@@ -875,11 +875,11 @@ public class PlayAreaControllers: MonoBehaviour
 		GameObject legleft1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_LeftUpLeg/Bind_LeftLeg/Bind_LeftFoot");
 		legleft1.GetComponent<Collider>().enabled=false;
 		
-		GameObject rightHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-		rightHand.GetComponent<Collider>().enabled=true;
-		
-		GameObject leftHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		GameObject leftHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 		leftHand.GetComponent<Collider>().enabled=true;
+		
+		GameObject rightHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		rightHand.GetComponent<Collider>().enabled=true;
 		
 		yield return new WaitForSeconds(1.3f);
 		rolling_let_Time = 0;
@@ -894,11 +894,11 @@ public class PlayAreaControllers: MonoBehaviour
 			MainPlayerOnj.GetComponent<Animation>().CrossFade("sam_idle");
 		}
 		
-		GameObject rightHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-		rightHand1.GetComponent<Collider>().enabled=false;
-		
-		GameObject leftHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		GameObject leftHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 		leftHand1.GetComponent<Collider>().enabled=false;
+		
+		GameObject rightHand1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		rightHand1.GetComponent<Collider>().enabled=false;
 		
 	}
 	/// <summary>
@@ -913,11 +913,11 @@ public class PlayAreaControllers: MonoBehaviour
 		GameObject legleft1 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_LeftUpLeg/Bind_LeftLeg/Bind_LeftFoot");
 		legleft1.GetComponent<Collider>().enabled=true;
 		
-		GameObject rightHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-		rightHand.GetComponent<Collider>().enabled=false;
-		
-		GameObject leftHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		GameObject leftHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 		leftHand.GetComponent<Collider>().enabled=false;
+		
+		GameObject rightHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		rightHand.GetComponent<Collider>().enabled=false;
 		
 		yield return new WaitForSeconds(1.8f);
 		ani_let_Time = 0;
@@ -951,11 +951,11 @@ public class PlayAreaControllers: MonoBehaviour
 		GameObject legleft2 = GameObject.Find ("MainPlayer/Bind_Hips/Bind_LeftUpLeg/Bind_LeftLeg/Bind_LeftFoot");
 		legleft2.GetComponent<Collider>().enabled=true;
 		
-		GameObject rightHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-		rightHand.GetComponent<Collider>().enabled=false;
-		
-		GameObject leftHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		GameObject leftHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 		leftHand.GetComponent<Collider>().enabled=false;
+		
+		GameObject rightHand = GameObject.Find ("MainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		rightHand.GetComponent<Collider>().enabled=false;
 		
 		yield return new WaitForSeconds(1.8f);
 		MainPlayerOnj.GetComponent<Animation>().CrossFade("sam_idle");
