@@ -616,7 +616,6 @@ public class PlayAreaControllers: MonoBehaviour
 				slip_let_Time = 1;
 				MainPlayerOnj.GetComponent<Animation> ().CrossFade ("sam_rolling");
 				StartCoroutine ("rollingwait1");
-				GameObject sound13 = GameObject.Find ("ForSound");
 			}
 		}
 		else if (rolling1 == false && rolling_let_Time==0)
@@ -628,14 +627,13 @@ public class PlayAreaControllers: MonoBehaviour
 			ani_let_Time= 1;
 			MainPlayerOnj.GetComponent<Animation> ().CrossFade ("sam_rolling");
 			StartCoroutine ("rollingwait"); 
-			GameObject sound13 = GameObject.Find ("ForSound");
 		}
 	}
 	/// <summary>
 	/// This coroutine is not started anywhere in this class. It would end a roll through the
 	/// touch-matching wait after 1.3 seconds.
 	/// </summary>
-	IEnumerator jalrolix1()
+	IEnumerator rollingEndWait()
 	{
 		
 		yield return new WaitForSeconds(1.3f);
@@ -704,7 +702,6 @@ public class PlayAreaControllers: MonoBehaviour
 				rolling_let_Time = 1;
 				MainPlayerOnj.GetComponent<Animation>().CrossFade("slip");
 				StartCoroutine("carslipwait");
-				GameObject sound8 = GameObject.Find ("ForSound");
 			}
 		}
 		else if (slip_let_Time == 0) {
@@ -715,14 +712,13 @@ public class PlayAreaControllers: MonoBehaviour
 			ani_let_Time = 1;
 			StartCoroutine("carslipwait1");
 			MainPlayerOnj.GetComponent<Animation>().CrossFade("slip");
-			GameObject sound8 = GameObject.Find ("ForSound");
 		}
 	}
 	/// <summary>
 	/// Not started anywhere in this class. It would end a slide after 1.5 seconds by handing off to
 	/// the touch-matching wait.
 	/// </summary>
-	IEnumerator melrerel()
+	IEnumerator carslipEndWait()
 	{
 		
 		yield return new WaitForSeconds(1.5f);
@@ -1776,8 +1772,8 @@ public class PlayAreaControllers: MonoBehaviour
 	{
 		GameObject heliPos = GameObject.Find ("HelicopterModel/Cube_car1");
 		MainPlayerOnj.SetActive (true);
-		Vector3 ehTransform = new Vector3 (heliPos.transform.position.x,-0.031f,heliPos.transform.position.z);
-		MainPlayerOnj.transform.position = ehTransform;
+		Vector3 heliOutPos = new Vector3 (heliPos.transform.position.x,-0.031f,heliPos.transform.position.z);
+		MainPlayerOnj.transform.position = heliOutPos;
 		joystick.SetActive(true);
 		FollowCamera.SetActive (false);
 		HeliTakeBT.enabled = false;
@@ -1839,13 +1835,13 @@ public class PlayAreaControllers: MonoBehaviour
 	public void moreGamesBT()
 	{
 		ButtonClick ();
-		GameObject addd = GameObject.Find ("Ads");
-		addd.GetComponent<GoogleMobileAdsDemoScript> ().MoreGames ();
+		GameObject ad = GameObject.Find ("Ads");
+		ad.GetComponent<GoogleMobileAdsDemoScript> ().MoreGames ();
 	}
 	public void rateUsBT()
 	{ButtonClick ();
-		GameObject addd = GameObject.Find ("Ads");
-		addd.GetComponent<GoogleMobileAdsDemoScript> ().RateUs ();
+		GameObject ad = GameObject.Find ("Ads");
+		ad.GetComponent<GoogleMobileAdsDemoScript> ().RateUs ();
 	}
 	/// <summary>
 	/// Restores timeScale after requesting the scene load, so a restart from the pause menu does
@@ -1873,9 +1869,9 @@ public class PlayAreaControllers: MonoBehaviour
 	IEnumerator ads1()
 	{
 		yield return new WaitForSeconds(0.5f);
-		GameObject addd = GameObject.Find ("Ads");
-		addd.GetComponent<GoogleMobileAdsDemoScript> ().ShowIntersialGoogle();
-		addd.GetComponent<GoogleMobileAdsDemoScript> ().HideBannerTop ();
-		addd.GetComponent<GoogleMobileAdsDemoScript> ().HideBannerAds ();
+		GameObject ad = GameObject.Find ("Ads");
+		ad.GetComponent<GoogleMobileAdsDemoScript> ().ShowIntersialGoogle();
+		ad.GetComponent<GoogleMobileAdsDemoScript> ().HideBannerTop ();
+		ad.GetComponent<GoogleMobileAdsDemoScript> ().HideBannerAds ();
 	}
 }
