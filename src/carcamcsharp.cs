@@ -14,7 +14,7 @@ public class carcamcsharp : MonoBehaviour
     private Vector3 rotationVector;
     public float DefaultFOV = 60f;
     public float speed =  1f;
-	 float GTemp = 4.0f;
+	 float chaseDistance = 4.0f;
 
 
     private float wantedAngel;
@@ -36,7 +36,6 @@ public class carcamcsharp : MonoBehaviour
 	{
 		// GameObject.Find returns null when nothing is named Tank, so such an object must exist.
 		car = GameObject.Find ("Tank").transform;
-		distance = distance;
 		height = 1;
 
 	}
@@ -52,37 +51,37 @@ public class carcamcsharp : MonoBehaviour
 			currentAngel = Mathf.LerpAngle (currentAngel, wantedAngel, rotationDamping * Time.deltaTime * speed);
 			myHeight = Mathf.Lerp (myHeight, wantedHeight, heightDamping * Time.deltaTime * speed);
 			Quaternion currentRotation = Quaternion.Euler (0, currentAngel, 0);
-			// The camera starts at the tank and backs off GTemp units along the damped heading.
-			// Its height is then replaced by myHeight.
+			// The camera starts at the tank and backs off chaseDistance units along the damped
+			// heading. Its height is then replaced by myHeight.
 			transform.position = car.position;
 		if (FireZoom) {
 			
-			// GTemp moves 0.05 per frame toward 2.5 while firing and toward 4.0 otherwise.
+			// chaseDistance moves 0.05 per frame toward 2.5 while firing and toward 4.0 otherwise.
 			// Rounding to two decimals lets the float sum settle on the target. Going from 4.0 to
 			// 2.5 takes 30 frames.
-			if (System.Math.Round (GTemp, 2) < 2.5) {
-				GTemp += 0.05f;
+			if (System.Math.Round (chaseDistance, 2) < 2.5) {
+				chaseDistance += 0.05f;
 
-			} else if (System.Math.Round (GTemp, 2) > 2.5)
-				GTemp -= 0.05f;
+			} else if (System.Math.Round (chaseDistance, 2) > 2.5)
+				chaseDistance -= 0.05f;
 				
 
 
 
 			
-				transform.position -= currentRotation * Vector3.forward * GTemp;
+				transform.position -= currentRotation * Vector3.forward * chaseDistance;
 				
 			} else {
 				
 
-			if (System.Math.Round (GTemp, 2) < 4.0) {
-					GTemp += 0.05f;
+			if (System.Math.Round (chaseDistance, 2) < 4.0) {
+					chaseDistance += 0.05f;
 					
-				} else if (System.Math.Round (GTemp, 2) > 4.0)
-					GTemp -= 0.05f;
+				} else if (System.Math.Round (chaseDistance, 2) > 4.0)
+					chaseDistance -= 0.05f;
 
 
-				transform.position -= currentRotation * Vector3.forward * GTemp;
+				transform.position -= currentRotation * Vector3.forward * chaseDistance;
 				}
 
 		
