@@ -50,10 +50,10 @@ public class PlayerController : MonoBehaviour {
 	void OnTriggerEnter(Collider coli){
 
 		if (coli.GetComponent<Collider> ().CompareTag ("car1")) {
-			int LEVELCOMMAA = PlayerPrefs.GetInt ("game103A_LEVEL");
+			int level = PlayerPrefs.GetInt ("game103A_LEVEL");
 			// On level 14 the car trigger can finish the level, but only when the terrorist count
 			// is exactly 2; no car-entry prompt is shown there.
-			if (LEVELCOMMAA == 14) {
+			if (level == 14) {
 				if (terrorists_controller.terrorists_Counts == 2) {
 					GameObject GOO = GameObject.Find ("All_scripts");
 					gameHandle scrpt = GOO.GetComponent<gameHandle> ();
