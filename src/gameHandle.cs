@@ -338,8 +338,8 @@ public class gameHandle : MonoBehaviour
         // Freezing here stops the timers and movement while the completion screen is up.
         // NextLevelClick sets timeScale back to 1.
         Time.timeScale = 0;
-        GameObject FFS = GameObject.Find("ForSound");
-        FFS.GetComponent<BGSound>().weldonePlay();
+        GameObject ForSound = GameObject.Find("ForSound");
+        ForSound.GetComponent<BGSound>().weldonePlay();
         LevelCompletedCanvas.enabled = true;
         // This is started after timeScale is set to 0, so its wait counts real time.
         StartCoroutine("wait_Ads");
@@ -705,10 +705,9 @@ public class gameHandle : MonoBehaviour
         // The test reduces to ll < 30. A level of 0 also passes and becomes 1.
         if (ll != 30 && ll<30)
         {
-            int ADD = PlayerPrefs.GetInt("game103A_LEVEL");
             // The new level is saved before the load, so the next scene's Start reads it in
             // SetLevel.
-            PlayerPrefs.SetInt("game103A_LEVEL", ADD + 1);
+            PlayerPrefs.SetInt("game103A_LEVEL", ll + 1);
             // This loads the scene by name, so "LoadingBar" must be in the build settings.
             Application.LoadLevel("LoadingBar");
         }
