@@ -38,13 +38,11 @@ public class CityzenDeath : MonoBehaviour {
 				if (cityzens) {
 				
 					Debug.Log ("enter sound play");
-					GameObject sound1 = GameObject.Find ("ForSound");
 
 				} 
 				else {
 				
 					Debug.Log ("man sound play");
-					GameObject sound2 = GameObject.Find ("ForSound");
 
 				}
 			}

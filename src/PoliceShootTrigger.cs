@@ -14,7 +14,7 @@ public class PoliceShootTrigger: MonoBehaviour {
 
 	GameObject c1,c2,c3,c4;
 
-	Transform TEMP;
+	Transform chaseTarget;
 
 	public int Who;
 
@@ -35,19 +35,19 @@ public class PoliceShootTrigger: MonoBehaviour {
 		// to Cube_4.
 		if(Who==1)
 		{
-			TEMP = c1.transform;
+			chaseTarget = c1.transform;
 		}
 		else if(Who==2)
 		{
-			TEMP = c2.transform;
+			chaseTarget = c2.transform;
 		}
 		else if(Who==3)
 		{
-			TEMP = c3.transform;
+			chaseTarget = c3.transform;
 		}
 		else
 		{
-			TEMP = c4.transform;
+			chaseTarget = c4.transform;
 		}
 
 	}
@@ -83,7 +83,7 @@ public class PoliceShootTrigger: MonoBehaviour {
 
 			
 
-			temppolice = TEMP.position;
+			temppolice = chaseTarget.position;
 
 			// The enemy is found by its parent's name under All_terrories_Obj. Find returns the
 			// first match, so parent names need to be unique there.
@@ -96,11 +96,11 @@ public class PoliceShootTrigger: MonoBehaviour {
 				
 				police.transform.Translate(Vector3.forward * 1.5f * Time.deltaTime);
 				
-				Vector3 TEMP_P = temppolice;
+				Vector3 targetPos = temppolice;
 				// Levelling the target height keeps LookAt from tilting the enemy up or down.
-				TEMP_P.y = police.transform.position.y;
+				targetPos.y = police.transform.position.y;
 				
-				police.transform.LookAt (TEMP_P);
+				police.transform.LookAt (targetPos);
 				
 				police.GetComponent<Animation>().CrossFade("sam_run");
 				
@@ -125,9 +125,6 @@ public class PoliceShootTrigger: MonoBehaviour {
 					
 					police.transform.LookAt(col.transform);
 
-					GameObject look_For = GameObject.Find("ForSound");
-
-					BGSound newScript = look_For.GetComponent<BGSound>();
 				}
 
 		

@@ -24,7 +24,7 @@ public class RPGbulletDestroy : MonoBehaviour {
 		// transform stays readable.
 		Destroy (gameObject);
 		// Untagged or "dust" surfaces play a blast and stop the rocket sound.
-		if (col.gameObject.CompareTag ("dust") || col.gameObject.CompareTag ("Untagged") || col.gameObject.CompareTag ("dust")) {
+		if (col.gameObject.CompareTag ("dust") || col.gameObject.CompareTag ("Untagged")) {
 			GameObject go = GameObject.Find ("ForSound");
 			BGSound script = go.GetComponent<BGSound> ();
 			script.RPGStop ();

@@ -94,7 +94,6 @@ public class RunBullet : MonoBehaviour {
 			Fire_Mode_Camera.enabled = false;
 			Tank_Gun_Camera.enabled = false;
 			Tank_Scope.enabled = false;
-			GameObject Ttt = GameObject.Find("final_city");
 			TankFireObject.transform.localRotation = Quaternion.Euler(0, 0, 0);
 			FirePureObj.transform.localRotation = Quaternion.Euler(0, 0, 0); 
 			Small_Scope_Image.enabled = true;
