@@ -9,7 +9,6 @@ public class rotateobject1 : MonoBehaviour {
 	Rect myRect;
 	Rect myRect1;
 	Event e;
-	Event e1;
 	public static bool firetimetouch=true;
 
 	void Start () {
@@ -21,7 +20,6 @@ public class rotateobject1 : MonoBehaviour {
 	void OnGUI()
 	{
 		e = Event.current;
-		e1 = Event.current;
 	}
     void Update()
     {
@@ -43,7 +41,6 @@ public class rotateobject1 : MonoBehaviour {
 			if (FireBullet.firetimetouch) {
 				if (Input.touchCount > 0) {
 					if (Input.GetTouch (0).phase == TouchPhase.Moved) {
-						Touch touch2 = Input.GetTouch (0);
 						Vector2 move2 = Input.GetTouch (0).deltaPosition;
 						// Both branches set the same speeds, so field of view has no effect on
 						// turning speed.
@@ -59,20 +56,13 @@ public class rotateobject1 : MonoBehaviour {
 						move2.y = move2.y * Time.deltaTime;
 						move2.x = move2.x * Time.deltaTime;
 						transform.Rotate (-move2.y * speed1, move2.x * speed, 0);
-						// rotation.z is a quaternion component, not an angle, and the clamped
-						// value is never used.
-						float angle = transform.rotation.z;
-						if (angle >= 0) {
-							angle = 0;
-						}
 					
 					}
 				}
 			} else if(!FireBullet.firetimetouch)
 			{
 				if (Input.touchCount > 0) {
-					if (Input.GetTouch (0).phase == TouchPhase.Moved && !((myRect.Contains (e.mousePosition)) || (myRect1.Contains (e1.mousePosition)) ))  {
-						Touch touch2 = Input.GetTouch (0);
+					if (Input.GetTouch (0).phase == TouchPhase.Moved && !((myRect.Contains (e.mousePosition)) || (myRect1.Contains (e.mousePosition)) ))  {
 						Vector2 move2 = Input.GetTouch (0).deltaPosition;
 						if (maincamera.fieldOfView == 30 || maincamera.fieldOfView == 15) {
 							speed = 10;
@@ -84,10 +74,6 @@ public class rotateobject1 : MonoBehaviour {
 						move2.y = move2.y * Time.deltaTime;
 						move2.x = move2.x * Time.deltaTime;
 						transform.Rotate (-move2.y * speed1, move2.x * speed, 0);
-						float angle = transform.rotation.z;
-						if (angle >= 0) {
-							angle = 0;
-						}
 					
 					}
 				}
@@ -95,7 +81,6 @@ public class rotateobject1 : MonoBehaviour {
 				if (Input.touchCount > 1) {
 					if (Input.GetTouch (0).phase == TouchPhase.Stationary || Input.GetTouch (0).phase == TouchPhase.Moved) {
 						if (Input.GetTouch (1).phase == TouchPhase.Moved) {
-							Touch touch2 = Input.GetTouch (1);
 							Vector2 move2 = Input.GetTouch (1).deltaPosition;
 							if (maincamera.fieldOfView == 30 || maincamera.fieldOfView == 15) {
 								speed = 10;
@@ -107,10 +92,6 @@ public class rotateobject1 : MonoBehaviour {
 							move2.y = move2.y * Time.deltaTime;
 							move2.x = move2.x * Time.deltaTime;
 							transform.Rotate (-move2.y * speed1, move2.x * speed, 0);
-							float angle = transform.rotation.z;
-							if (angle >= 0) {
-								angle = 0;
-							}
 
 						}
 					}
