@@ -10,7 +10,7 @@ public class mainScene : MonoBehaviour
 {
 	public Canvas Settingcanvas, ExitCanvas,changeLanluageCanvas;
 
-	int staringINg			=0;
+	int sharingShown			=0;
 
 	public RawImage M_smallImg, M_BigImg;
 	public RawImage s_smallImg, S_BigImg;
@@ -402,13 +402,13 @@ public class mainScene : MonoBehaviour
 	{
 		ButtonClick ();
 
-		// staringINg flips between 0 and 1 on each click, showing then hiding the share panel. It
+		// sharingShown flips between 0 and 1 on each click, showing then hiding the share panel. It
 		// starts at 0 whatever the panel's initial state.
-		if(staringINg==0)
+		if(sharingShown==0)
 		{
 			FBSharingObj.SetActive(true);
 
-			staringINg = 1;
+			sharingShown = 1;
 
 			Debug.Log("enter if");
 		}
@@ -418,7 +418,7 @@ public class mainScene : MonoBehaviour
 
 			FBSharingObj.SetActive(false);
 
-			staringINg = 0;
+			sharingShown = 0;
 
 		}
 	}
