@@ -19,8 +19,6 @@ public class Destroy_terrorist_Bullet : MonoBehaviour {
 		if(col.gameObject.tag == "mainPlayer")
 		{
 			PlayerController pcont = col.gameObject.GetComponent<PlayerController>();
-			GameObject go = GameObject.Find ("ForSound");
-			BGSound sound = go.GetComponent<BGSound> ();
 			Instantiate (Resources.Load ("blood_Dust"), transform.position, transform.rotation);
 			pcont.PlayerTakeDamage(12);
 			Destroy(gameObject);
