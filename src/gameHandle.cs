@@ -75,8 +75,8 @@ public class gameHandle : MonoBehaviour
         // Level layout runs in the same frame as the briefing timer starts. Nothing is placed
         // later.
         SetLevel();
-        // The per-level counters are cleared on scene start. job_price adds this level's base
-        // reward to Terrorist_Money, so a fresh level starts from zero.
+        // The per-level counters are cleared on scene start. job_price pays Terrorist_Money plus
+        // this level's base reward, so a fresh level starts from zero.
         PlayerPrefs.SetInt("Terrorist_Money", 0);
         PlayerPrefs.SetInt("coin_count", 0);
         RPGbulletDestroy.car_count = 0;
