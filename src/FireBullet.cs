@@ -720,10 +720,10 @@ public class FireBullet : MonoBehaviour
 			GameObject sound = GameObject.Find("ForSound");
 			BGSound bs = sound.GetComponent<BGSound>();
 			bs.PistolPlay();
-			GameObject tt = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
-			tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * 0.5f);
+			GameObject newBullet = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
+			newBullet.GetComponent<Rigidbody>().AddForce(newBullet.transform.forward * 0.5f);
 			PlayerPrefs.SetInt("PISTOL_AMO", PlayerPrefs.GetInt("PISTOL_AMO") - 1);
-			Debug.Log(tt);
+			Debug.Log(newBullet);
 			GameObject newMuzzleFlash = (GameObject)Instantiate(Terrorist_Mozzel, Pistol_somke_point.transform.position, Pistol_somke_point.transform.rotation);
 			// The int overload of Random.Range excludes the maximum, so the index is 0 to Length -
 			// 1; with 3 materials it is 0, 1 or 2. An empty array would throw here.
@@ -733,10 +733,10 @@ public class FireBullet : MonoBehaviour
 			StartCoroutine("light_ONoff");
 			GameObject newshell;
 			newshell = (GameObject)Instantiate(pistol_shell, pistol_shell_pos.transform.position, pistol_shell_pos.transform.rotation);
-			GameObject ss;
-			ss = (GameObject)Instantiate(fireparticle, part_pos.transform.position, part_pos.transform.rotation);
+			GameObject newParticle;
+			newParticle = (GameObject)Instantiate(fireparticle, part_pos.transform.position, part_pos.transform.rotation);
 
-			Destroy(ss, 2f);
+			Destroy(newParticle, 2f);
 
 		}
 	}
@@ -774,21 +774,21 @@ public class FireBullet : MonoBehaviour
 			BGSound bs = sound.GetComponent<BGSound>();
 			bs.shotgunSoundPlay();
 			PlayerPrefs.SetInt("SHOTGUN_AMO", PlayerPrefs.GetInt("SHOTGUN_AMO") - 1);
-			GameObject tt = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
-			tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * 0.5f);
+			GameObject newBullet = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
+			newBullet.GetComponent<Rigidbody>().AddForce(newBullet.transform.forward * 0.5f);
 			GameObject newMuzzleFlash = (GameObject)Instantiate(Terrorist_Mozzel, shotgun_somke_point.transform.position, shotgun_somke_point.transform.rotation);
 			int materialId = Mathf.RoundToInt(Random.Range(0, materials.Length));
 			newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
 			GameObject newMuzzleFlash1 = (GameObject)Instantiate(somke_effect, shotgun_somke_point.transform.position, shotgun_somke_point.transform.rotation);
 
-			GameObject ss;
-			ss = (GameObject)Instantiate(fireparticle, part_pos.transform.position, part_pos.transform.rotation);
+			GameObject newParticle;
+			newParticle = (GameObject)Instantiate(fireparticle, part_pos.transform.position, part_pos.transform.rotation);
 
 			GameObject newshell;
 			newshell = (GameObject)Instantiate(shotgun_shell, shotgun_shell_pos.transform.position, shotgun_shell_pos.transform.rotation);
 			StartCoroutine("light_ONoff");
 
-			Destroy(ss, 2f);
+			Destroy(newParticle, 2f);
 		}
 	}
 	IEnumerator LauncherFire()
@@ -806,10 +806,10 @@ public class FireBullet : MonoBehaviour
 			BGSound bs = sound.GetComponent<BGSound>();
 			bs.RPGPlay();
 
-			GameObject nn = (GameObject)Instantiate(rocketbull, transform.position, transform.rotation);
-			nn.GetComponent<Rigidbody>().AddForce(nn.transform.forward * 1f);
+			GameObject newRocket = (GameObject)Instantiate(rocketbull, transform.position, transform.rotation);
+			newRocket.GetComponent<Rigidbody>().AddForce(newRocket.transform.forward * 1f);
 
-			GameObject mm = (GameObject)Instantiate(somke_effect, rpg_smoke_point.transform.position, rpg_smoke_point.transform.rotation);
+			GameObject newSmoke = (GameObject)Instantiate(somke_effect, rpg_smoke_point.transform.position, rpg_smoke_point.transform.rotation);
 			PlayerPrefs.SetInt("RPG_AMO", PlayerPrefs.GetInt("RPG_AMO") - 1);
 			StartCoroutine("light_ONoff");
 		}
@@ -842,8 +842,8 @@ public class FireBullet : MonoBehaviour
 					bs.AK47Play();
 					PlayerPrefs.SetInt("AK47_AMO", PlayerPrefs.GetInt("AK47_AMO") - 1);
 					player.GetComponent<Animation>().CrossFade("sam_ak47");
-					GameObject tt = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
-					tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * 0.5f);
+					GameObject newBullet = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
+					newBullet.GetComponent<Rigidbody>().AddForce(newBullet.transform.forward * 0.5f);
 
 					GameObject newMuzzleFlash = (GameObject)Instantiate(somke_effect, ak47_somke_point.transform.position, ak47_somke_point.transform.rotation);
 
@@ -878,8 +878,8 @@ public class FireBullet : MonoBehaviour
 					BGSound bs = sound.GetComponent<BGSound>();
 					bs.AK47Play();
 					player.GetComponent<Animation>().CrossFade("newGun1");
-					GameObject tt = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
-					tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * 0.5f);
+					GameObject newBullet = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
+					newBullet.GetComponent<Rigidbody>().AddForce(newBullet.transform.forward * 0.5f);
 
 					GameObject newMuzzleFlash = (GameObject)Instantiate(somke_effect, newGun1_somke_point.transform.position, newGun1_somke_point.transform.rotation);
 					PlayerPrefs.SetInt("NewGun1_AMO", PlayerPrefs.GetInt("NewGun1_AMO") - 1);
@@ -914,8 +914,8 @@ public class FireBullet : MonoBehaviour
 				BGSound bs = sound.GetComponent<BGSound>();
 				bs.AK47Play();
 				player.GetComponent<Animation>().CrossFade("newGun2");
-				GameObject tt = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
-				tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * 0.5f);
+				GameObject newBullet = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
+				newBullet.GetComponent<Rigidbody>().AddForce(newBullet.transform.forward * 0.5f);
 
 				GameObject newMuzzleFlash = (GameObject)Instantiate(somke_effect, newGun2_somke_point.transform.position, newGun2_somke_point.transform.rotation);
 				PlayerPrefs.SetInt("NewGun2_AMO", PlayerPrefs.GetInt("NewGun2_AMO") - 1);
@@ -948,8 +948,8 @@ public class FireBullet : MonoBehaviour
 				player.GetComponent<Animation>().CrossFade("newGun3");
 				// This gun fires its own projectile prefab with twice the push force of the
 				// standard bullet.
-				GameObject tt = (GameObject)Instantiate(newgun3_bullet, transform.position, transform.rotation);
-				tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * 1f);
+				GameObject newBullet = (GameObject)Instantiate(newgun3_bullet, transform.position, transform.rotation);
+				newBullet.GetComponent<Rigidbody>().AddForce(newBullet.transform.forward * 1f);
 
 				GameObject newMuzzleFlash = (GameObject)Instantiate(somke_effect, newGun3_somke_point.transform.position, newGun3_somke_point.transform.rotation);
 				PlayerPrefs.SetInt("NewGun3_AMO", PlayerPrefs.GetInt("NewGun3_AMO") - 1);
@@ -983,8 +983,8 @@ public class FireBullet : MonoBehaviour
 					BGSound bs = sound.GetComponent<BGSound>();
 					bs.AK47Play();
 					machine_rotateING = 1;
-					GameObject tt = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
-					tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * 0.5f);
+					GameObject newBullet = (GameObject)Instantiate(Bullet, transform.position, transform.rotation);
+					newBullet.GetComponent<Rigidbody>().AddForce(newBullet.transform.forward * 0.5f);
 
 
 					GameObject newshell;

@@ -82,14 +82,14 @@ public class shooting_terrorists : MonoBehaviour
         check=true;
 	    mafia.GetComponent<Animation> ().Play ("sam_ak47");
 
-		GameObject tt = (GameObject)Instantiate (bullet ,bulletPOS.transform.position ,bulletPOS.transform.rotation);
+		GameObject newBullet = (GameObject)Instantiate (bullet ,bulletPOS.transform.position ,bulletPOS.transform.rotation);
 	
-		if(tt)
+		if(newBullet)
 		{
 			// The force follows the spawn point's facing; the LookAt after it changes only the
 			// bullet's rotation.
-			tt.GetComponent<Rigidbody>().AddForce (tt.transform.forward * 2f);
-			tt.transform.LookAt (player);
+			newBullet.GetComponent<Rigidbody>().AddForce (newBullet.transform.forward * 2f);
+			newBullet.transform.LookAt (player);
 		}
 
 		// Create the muzzle flash
@@ -121,11 +121,11 @@ public class shooting_terrorists : MonoBehaviour
 	{
 		mafia.GetComponent<Animation> ().Play ("sam_ak47");
 		
-		GameObject tt = (GameObject)Instantiate (bullet ,bulletPOS.transform.position ,bulletPOS.transform.rotation);
+		GameObject newBullet = (GameObject)Instantiate (bullet ,bulletPOS.transform.position ,bulletPOS.transform.rotation);
 		
-			tt.GetComponent<Rigidbody>().AddForce (tt.transform.forward * 2f);
+			newBullet.GetComponent<Rigidbody>().AddForce (newBullet.transform.forward * 2f);
 			GameObject p1 = GameObject.FindWithTag ("ENEMY");
-			tt.transform.LookAt (p1.gameObject.transform);
+			newBullet.transform.LookAt (p1.gameObject.transform);
 
 		
 		// Create the muzzle flash
