@@ -32,10 +32,10 @@ private void Start()
       if(col.gameObject.CompareTag("CheckPoint"))
       {
           Object.Destroy(col.gameObject);
-          GameObject cp = GameObject.Find("All_scripts");
-          gameHandle hh = cp.GetComponent<gameHandle>();
+          GameObject allScripts = GameObject.Find("All_scripts");
+          gameHandle handle = allScripts.GetComponent<gameHandle>();
           // The name must match a gameHandle coroutine exactly.
-          hh.StartCoroutine("wait_LevelCompletedCanvas");
+          handle.StartCoroutine("wait_LevelCompletedCanvas");
       }
     }
 

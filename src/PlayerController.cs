@@ -55,9 +55,9 @@ public class PlayerController : MonoBehaviour {
 			// is exactly 2; no car-entry prompt is shown there.
 			if (level == 14) {
 				if (terrorists_controller.terrorists_Counts == 2) {
-					GameObject GOO = GameObject.Find ("All_scripts");
-					gameHandle scrpt = GOO.GetComponent<gameHandle> ();
-					scrpt.StartCoroutine ("wait_LevelCompletedCanvas");
+					GameObject allScripts = GameObject.Find ("All_scripts");
+					gameHandle handle = allScripts.GetComponent<gameHandle> ();
+					handle.StartCoroutine ("wait_LevelCompletedCanvas");
 				}
 			} else {
 
